@@ -1,0 +1,458 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraReports.UI;
+using Properties = RoadCoreWiz.Properties;
+
+namespace About
+{
+    public partial class MainForm : RibbonForm
+    {
+        /// <summary>
+        /// With Just My Code on, these two attributes make the debugger step over this handler and
+        /// treat it as external code; remove them to break or step inside it.
+        /// </summary>
+        [DebuggerNonUserCode]
+        [DebuggerStepThrough]
+        private void PrintCertificateItemClick(object sender, ItemClickEventArgs e)
+        {
+            // Any exception from any step ends the whole run here: a missing image file, a combo
+            // with no selection, or a failed map export means no preview opens.
+            try
+            {
+                // Report building can be slow, so the wait form covers it. It is closed only after
+                // every report has been created and before pages are merged and the preview opens.
+                splashManager.ShowWaitForm();
+
+                //Create the main certificate report
+                reportSettings = new BaseCertificateReport(pagesTable);
+                // An empty setting means "no logo". Any other value is read as an image file path,
+                // and new Bitmap throws if that file cannot be read, which stops the whole
+                // certificate.
+                if (Properties.Settings.Default.CompanyLogo != "")
+                {
+                    reportSettings.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                }
+
+                if (Properties.Settings.Default.UKASLogo != "")
+                {
+                    reportSettings.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                }
+
+                if (Properties.Settings.Default.CompanyAddress != "")
+                {
+                    reportSettings.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                }
+                if (Properties.Settings.Default.staffSignature != "")
+                {
+                    reportSettings.xrPictureBoxReportBodyStaffSignature.Image = new Bitmap(Properties.Settings.Default.staffSignature);
+                }
+
+                if (Properties.Settings.Default.staffName != "")
+                {
+                    reportSettings.xrLabelBodyStaffName.Text = Properties.Settings.Default.staffName;
+                }
+
+                if (Properties.Settings.Default.staffPosition != "")
+                {
+                    reportSettings.xrLabelBodyStaffPosition.Text = Properties.Settings.Default.staffPosition;
+                }
+
+                // Empty client fields leave the label text the report designer set, rather than
+                // blanking it.
+                if (aliasEdit.Text != "")
+                {
+                    reportSettings.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                }
+
+                if (notesMemo.Text != "")
+                {
+                    reportSettings.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                }
+
+                //Next few lines assigns and formats the data throughout the report
+                reportSettings.xrLabelBodyCheckCompleted.Text = DateTime.Now.ToString(StringTable.ReadString(3809));
+
+                reportSettings.xrLabelPath.Text = pathEdit.Text;
+
+                // SelectedItem.ToString() throws when the combo has no selection, so every combo
+                // read this way must have an item selected before printing.
+                reportSettings.xrLabelFilter.Text = filterComboBox.SelectedItem.ToString();
+
+                reportSettings.xrLabelSearch.Text = searchEdit.Text;
+
+                reportSettings.xrLabelEmail.Text = emailEdit.Text;
+
+                reportSettings.xrLabelFormat.Text = formatCombo.SelectedItem.ToString();
+
+                reportSettings.xrLabelZip.Text = zipEdit.Text;
+
+                reportSettings.xrLabelStartDate.Text = startDateEdit.Text;
+
+                reportSettings.xrLabelType.Text = typeCombo.SelectedItem.ToString();
+
+                reportSettings.xrLabelCode.Text = codeEdit.Text;
+
+                reportSettings.xrLabelComment.Text = commentEdit.Text;
+
+                reportSettings.xrLabelUnit.Text = unitCombo.SelectedItem.ToString();
+
+                reportSettings.xrLabelCountry.Text = countryEdit.Text;
+
+                reportSettings.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
+
+                // The range label joins the keyword and the minimum value with a separator from
+                // the string table. With keyword "A", separator S and minimum "10", the label
+                // reads "A" + S + "10".
+                reportSettings.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
+
+                // The picture editor's Text, not its Image, decides whether the footer is
+                // replaced. An empty Text keeps the report's own footer image.
+                if (footerPicture.Text != "")
+                {
+                    reportSettings.xrPictureBoxFooter.Image = footerPicture.Image;
+                }
+
+                // CreateDocument builds pages from the values set above. Labels changed after this
+                // call do not appear unless the document is created again.
+                reportSettings.CreateDocument();
+
+                //Create the archive copy with the exported map image
+                if (showLabelsCheck.Checked)
+                {
+                    // The archive copy is built only when the labels check is on. The summary
+                    // pages appended to the main document later are guarded by the same check.
+                    filterBuilder = new ArchiveCopyReport();
+                    if (Properties.Settings.Default.CompanyLogo != "")
+                    {
+                        filterBuilder.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                    }
+
+                    if (Properties.Settings.Default.UKASLogo != "")
+                    {
+                        filterBuilder.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                    }
+
+                    if (Properties.Settings.Default.CompanyAddress != "")
+                    {
+                        filterBuilder.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                    }
+
+                    if (aliasEdit.Text != "")
+                    {
+                        filterBuilder.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                    }
+
+                    if (notesMemo.Text != "")
+                    {
+                        filterBuilder.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                    }
+
+                    filterBuilder.xrLabelCountry.Text = countryEdit.Text;
+                    filterBuilder.xrLabelPath.Text = pathEdit.Text;
+
+                    if (showLabelsCheck.Checked)
+                    {
+                        // If the folder field still holds this string-table value, the image goes
+                        // to the user's ApplicationData folder. Otherwise it goes to the typed
+                        // folder, joined with a separator string.
+                        if (folderPathEdit.Text == StringTable.ReadString(3837))
+                        {
+                            // The file name includes the current time, so runs at different times
+                            // write different files instead of replacing one.
+                            titleText = StringTable.ReadString(3860) + DateTime.Now.ToString(StringTable.ReadString(3877)) + StringTable.ReadString(3898);
+                            exportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), titleText);
+                            ExportMapToImage(mapControl, exportPath);
+                        }
+                        else
+                        {
+                            titleText = StringTable.ReadString(3860) + DateTime.Now.ToString(StringTable.ReadString(3877)) + StringTable.ReadString(3898);
+                            exportPath = folderPathEdit.Text + StringTable.ReadString(3907) + titleText;
+                            ExportMapToImage(mapControl, exportPath);
+                        }
+                        // This reads back the file ExportMapToImage has just written to
+                        // exportPath. A Bitmap opened from a path keeps that file open while the
+                        // image lives.
+                        filterBuilder.xrPictureBoxMap.Image = new Bitmap(exportPath);
+                        filterBuilder.CreateDocument();
+                    }
+                }
+
+                // Over five opens selects the chart report, otherwise the detail report. The page
+                // merge below tests openCount the same way, so change both together.
+                if (openCount > 5)
+                {
+                    chartReport = new ChartReport();
+                    chartReport.xrLabelTag.Text = tagEdit.Text;
+                    if (Properties.Settings.Default.CompanyLogo != "")
+                    {
+                        chartReport.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                    }
+
+                    if (Properties.Settings.Default.UKASLogo != "")
+                    {
+                        chartReport.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                    }
+
+                    if (Properties.Settings.Default.CompanyAddress != "")
+                    {
+                        chartReport.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                    }
+
+                    if (aliasEdit.Text != "")
+                    {
+                        chartReport.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                    }
+
+                    if (notesMemo.Text != "")
+                    {
+                        chartReport.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                    }
+
+                    chartReport.xrLabelCountry.Text = countryEdit.Text;
+                    chartReport.xrLabelPath.Text = pathEdit.Text;
+
+                    // Each preview editor fills one numbered picture box. An editor with empty
+                    // Text leaves that box as designed.
+                    if (firstPicture.Text != "")
+                    {
+                        chartReport.xrPictureBox1.Image = firstPicture.Image;
+                    }
+
+                    if (bannerPicture.Text != "")
+                    {
+                        chartReport.xrPictureBox2.Image = bannerPicture.Image;
+                    }
+
+                    if (fifthPreview.Text != "")
+                    {
+                        chartReport.xrPictureBox3.Image = fifthPreview.Image;
+                    }
+
+                    if (firstPreview.Text != "")
+                    {
+                        chartReport.xrPictureBox4.Image = firstPreview.Image;
+                    }
+
+                    if (previewEdit6.Text != "")
+                    {
+                        chartReport.xrPictureBox5.Image = previewEdit6.Image;
+                    }
+
+                    if (previewEdit7.Text != "")
+                    {
+                        chartReport.xrPictureBox6.Image = previewEdit7.Image;
+                    }
+
+                    chartReport.CreateDocument();
+                    // ModifyDocument works on pages already generated, so it must follow
+                    // CreateDocument.
+                    chartReport.ModifyDocument(ModifySalesPages);
+                }
+                else
+                {
+                    detailReport = new DetailReport();
+                    if (Properties.Settings.Default.CompanyLogo != "")
+                    {
+                        detailReport.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                    }
+
+                    if (Properties.Settings.Default.UKASLogo != "")
+                    {
+                        detailReport.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                    }
+
+                    if (Properties.Settings.Default.CompanyAddress != "")
+                    {
+                        detailReport.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                    }
+                    if (aliasEdit.Text != "")
+                    {
+                        detailReport.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                    }
+
+                    if (notesMemo.Text != "")
+                    {
+                        detailReport.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                    }
+
+                    detailReport.xrLabelCountry.Text = countryEdit.Text;
+                    detailReport.xrLabelPath.Text = pathEdit.Text;
+
+                    if (firstPicture.Text != "")
+                    {
+                        detailReport.xrPictureBox1.Image = firstPicture.Image;
+                    }
+
+                    if (bannerPicture.Text != "")
+                    {
+                        detailReport.xrPictureBox2.Image = bannerPicture.Image;
+                    }
+
+                    if (fifthPreview.Text != "")
+                    {
+                        detailReport.xrPictureBox3.Image = fifthPreview.Image;
+                    }
+
+                    if (firstPreview.Text != "")
+                    {
+                        detailReport.xrPictureBox4.Image = firstPreview.Image;
+                    }
+
+                    if (previewEdit6.Text != "")
+                    {
+                        detailReport.xrPictureBox4.Image = previewEdit6.Image;
+                        detailReport.xrLabelPhoto4Description.Text = StringTable.ReadString(3910);
+                    }
+
+                    detailReport.CreateDocument();
+                    detailReport.ModifyDocument(ApplySalesPages);
+                }
+
+                //Create the detailed certificate report
+                routeLoader = new DetailedCertificateReport();
+                if (Properties.Settings.Default.CompanyLogo != "")
+                {
+                    routeLoader.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                }
+
+                if (Properties.Settings.Default.UKASLogo != "")
+                {
+                    routeLoader.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                }
+
+                if (Properties.Settings.Default.CompanyAddress != "")
+                {
+                    routeLoader.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                }
+
+                if (aliasEdit.Text != "")
+                {
+                    routeLoader.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                }
+
+                if (notesMemo.Text != "")
+                {
+                    routeLoader.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                }
+
+                routeLoader.xrLabelPath.Text = pathEdit.Text;
+                routeLoader.xrLabelEmail.Text = emailEdit.Text;
+                routeLoader.xrLabelZip.Text = zipEdit.Text;
+                routeLoader.xrLabelCountry.Text = countryEdit.Text;
+                routeLoader.xrLabelRegion.Text = regionEdit.Text;
+                routeLoader.xrLabelWebsite.Text = websiteEdit.Text;
+                routeLoader.xrLabelComment.Text = commentEdit.Text;
+                routeLoader.xrLabelStartDate.Text = startDateEdit.Text;
+                routeLoader.xrLabelFormat.Text = formatCombo.SelectedItem.ToString();
+                routeLoader.xrLabelUnit.Text = unitCombo.SelectedItem.ToString();
+                routeLoader.xrLabelType.Text = typeCombo.SelectedItem.ToString();
+                routeLoader.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
+                routeLoader.xrLabelCode.Text = codeEdit.Text;
+                routeLoader.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
+                routeLoader.xrLabelSource.Text = sourceEdit.Text;
+                routeLoader.xrLabelOwner.Text = ownerEdit.Text;
+                routeLoader.xrLabelLanguage.Text = languageCombo.SelectedItem.ToString();
+                routeLoader.xrLabelSort.Text = sortCombo.SelectedItem.ToString();
+                routeLoader.xrLabelLogLevel.Text = logLevelCombo.SelectedItem.ToString();
+
+                // The optional value is written only when the switch is on. When it is off, that
+                // label keeps its designer text.
+                if (optionalEnableSwitch.IsOn)
+                {
+                    routeLoader.xrLabelOptionalEnabled.Text = StringTable.ReadString(3963);
+                    routeLoader.xrLabelOptional.Text = optionalEdit.Text;
+                }
+                else
+                {
+                    routeLoader.xrLabelOptionalEnabled.Text = StringTable.ReadString(3970);
+                }
+
+                // Size is written only when the active switch is off.
+                if (activeSwitch.IsOn)
+                {
+                    routeLoader.xrLabelActive.Text = StringTable.ReadString(3963);
+                }
+                else
+                {
+                    routeLoader.xrLabelActive.Text = StringTable.ReadString(3970);
+                    routeLoader.xrLabelSize.Text = sizeEdit.Text;
+                }
+
+                //Mark the selected mode and clear the others
+                if (modeGroup.SelectedIndex == 0)
+                {
+                    routeLoader.xrLabelMode1.Text = StringTable.ReadString(3963);
+                    routeLoader.xrLabelMode2.Text = "";
+                    routeLoader.xrLabelMode3.Text = "";
+                    routeLoader.xrLabelMode4.Text = "";
+                }
+                else if (modeGroup.SelectedIndex == 1)
+                {
+                    routeLoader.xrLabelMode2.Text = StringTable.ReadString(3963);
+                    routeLoader.xrLabelMode1.Text = "";
+                    routeLoader.xrLabelMode3.Text = "";
+                    routeLoader.xrLabelMode4.Text = "";
+                }
+                else if (modeGroup.SelectedIndex == 2)
+                {
+                    routeLoader.xrLabelMode3.Text = StringTable.ReadString(3963);
+                    routeLoader.xrLabelMode1.Text = "";
+                    routeLoader.xrLabelMode2.Text = "";
+                    routeLoader.xrLabelMode4.Text = "";
+                }
+                else
+                {
+                    routeLoader.xrLabelMode4.Text = StringTable.ReadString(3963);
+                    routeLoader.xrLabelMode1.Text = "";
+                    routeLoader.xrLabelMode2.Text = "";
+                    routeLoader.xrLabelMode3.Text = "";
+                }
+
+                routeLoader.xrLabelWidth.Text = widthEdit.Text;
+                routeLoader.xrLabelDistance.Text = distanceEdit.Text;
+                routeLoader.xrLabelTheme.Text = themeCombo.SelectedItem.ToString();
+                routeLoader.xrLabelScale.Text = scaleEdit.Text;
+
+                routeLoader.CreateDocument();
+
+                splashManager.CloseWaitForm();
+
+                // Same openCount test as the report choice above. Chart pages are appended when
+                // the chart report was built, detail pages otherwise.
+                if (openCount > 5)
+                {
+                    routeLoader.ModifyDocument(AddChartPages);
+                    if (showLabelsCheck.Checked)
+                    {
+                        routeLoader.ModifyDocument(AddSummaryPages);
+                    }
+                }
+                else
+                {
+                    routeLoader.ModifyDocument(AddDetailPages);
+                    if (showLabelsCheck.Checked)
+                    {
+                        routeLoader.ModifyDocument(ApplySummaryPages);
+                    }
+                }
+
+                //Create ReportPrintTool to preview or print report
+                ReportPrintTool printTool = new ReportPrintTool(routeLoader, false);
+                // Two columns by one row shows two pages side by side in the preview.
+                printTool.PreviewForm.PrintControl.SetPageView(2, 1);
+                printTool.ShowRibbonPreview();
+            }
+            catch (Exception err)
+            {
+                // Only the exception message reaches the user; the type and stack trace are not
+                // shown.
+                MessageBox.Show(err.Message);
+            }
+        }
+    }
+}
