@@ -46,6 +46,13 @@ namespace About
             InitializeView();
         }
 
+        // Shows the spreadsheet rows that OpenDatabaseClicked reads in the points grid.
+        private void InitializeData()
+        {
+            gridBindingSource.DataSource = dataTable;
+            pointsGrid.DataSource = gridBindingSource;
+        }
+
         #region encryption and decryption
 
         string DecryptWithDefaultIv(string encryptedText)
@@ -401,6 +408,10 @@ namespace About
                 fileList.Items.Clear();
             };
             LoadRecords("", true);
+        }
+        private void CloseFileClicked(object sender, ItemClickEventArgs e)
+        {
+            ResetDisplay(true);
         }
         private void OpenImagesClicked(object sender, ItemClickEventArgs e)
         {
