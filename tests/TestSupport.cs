@@ -86,15 +86,28 @@ namespace RoadCoreWiz.Tests
             }
         }
 
-        // The main window as the program builds it, shown, without the licence check of its Load event.
-        public static MainForm NewMainForm()
+        // The main window as the program builds it, shown; tests begin behind the licence check of its Load event
+        // unless they ask for it. Closing it neither prompts nor ends the test run.
+        public static MainForm NewMainForm(bool checkLicence = false)
         {
             MainForm form = new MainForm();
-            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "CheckLicenseOnLoad");
-            form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "ConfirmExitOnClose");
+            if (!checkLicence)
+            {
+                form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "CheckLicenseOnLoad");
+            }
             form.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), form, "ExitApplication");
             form.Show();
+            form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "ConfirmExitOnClose");
             return form;
+        }
+
+        // Closes the windows that a test left open beside the main window.
+        public static void CloseOtherWindows()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm)).ToList())
+            {
+                form.Close();
+            }
         }
     }
 }
