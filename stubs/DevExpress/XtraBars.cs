@@ -155,7 +155,7 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (RibbonPage page in Pages)
             {
                 TabPage tab = new TabPage(page.Text ?? page.Name);
-                FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+                FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill };
                 foreach (RibbonPageGroup group in page.Groups)
                 {
                     GroupBox box = new GroupBox { Text = group.Text ?? group.Name, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
