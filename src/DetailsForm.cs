@@ -20,7 +20,7 @@ namespace About
             Text = "Details";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ClientSize = new Size(420, 290);
-            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
+            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(8) };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 120));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             AddRow(table, "Company logo", companyLogoBox, Properties.Settings.Default.CompanyLogo);
