@@ -85,7 +85,7 @@ namespace About
 			theDialog.FilterIndex = 1;
 			theDialog.RestoreDirectory = true;
 
-			if (openDialog.ShowDialog() == DialogResult.OK)
+			if (theDialog.ShowDialog() == DialogResult.OK)
 			{
 				try
 				{
@@ -98,7 +98,7 @@ namespace About
 						firstPicture.Image = null;
 					}
 
-					selectedFile = new FileInfo(openDialog.FileName);
+					selectedFile = new FileInfo(theDialog.FileName);
 					firstPicture.Image = Image.FromFile(selectedFile.FullName);
 
 					firstTab.Show();

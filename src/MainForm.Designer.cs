@@ -19,7 +19,6 @@ namespace About
         {
             this.components = new System.ComponentModel.Container();
             this.toolTips = new DevExpress.Utils.ToolTipController();
-            this.openDialog = new XtraOpenFileDialog();
             this.folderBrowserDialog = new XtraFolderBrowserDialog();
             this.SuspendLayout();
 
