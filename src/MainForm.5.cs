@@ -348,7 +348,7 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1356)]) - Syste
                 // WGS84 latitude/longitude goes to cartesian on the WGS84 ellipsoid, then through
                 // the GeoUK datum transform, then is projected with the Airy 1830 ellipsoid onto
                 // the British National Grid.
-                GeoUK.Coordinates.EastingNorthing o1 = GeoUK.Convert.ToEastingNorthing(new GeoUK.Ellipsoids.Airy1830(), new GeoUK.Projections.BritishNationalGrid(), GeoUK.Transform.Osgb36ToEtrs89(GeoUK.Convert.ToCartesian(new GeoUK.Ellipsoids.Wgs84(), ll1)));
+                GeoUK.Coordinates.EastingNorthing o1 = GeoUK.Convert.ToEastingNorthing(new GeoUK.Ellipsoids.Airy1830(), new GeoUK.Projections.BritishNationalGrid(), GeoUK.Transform.Etrs89ToOsgb36(GeoUK.Convert.ToCartesian(new GeoUK.Ellipsoids.Wgs84(), ll1)));
 
                 // Easting and northing are shown to 0.1 m.
                 this.keywordEdit.Text = System.Math.Round(o1.Easting, 1).ToString();

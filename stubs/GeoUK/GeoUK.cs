@@ -1,5 +1,5 @@
 // Stand-in for the GeoUK coordinate library (not served on NuGet here). It converts latitude/longitude to
-// cartesian coordinates on an ellipsoid, applies the seven-parameter Helmert transform from OSGB36 to ETRS89
+// cartesian coordinates on an ellipsoid, applies the seven-parameter Helmert transform from ETRS89 to OSGB36
 // and projects onto the British National Grid, using the formulae of Ordnance Survey's guide to coordinate
 // systems in Great Britain.
 using System;
@@ -180,11 +180,11 @@ namespace GeoUK
     {
         const double Seconds = Math.PI / (180 * 3600);
 
-        // Inverse of the published ETRS89 -> OSGB36 parameters: all seven negated.
-        public static Cartesian Osgb36ToEtrs89(Cartesian c)
+        // The published ETRS89 -> OSGB36 parameters.
+        public static Cartesian Etrs89ToOsgb36(Cartesian c)
         {
-            return Helmert(c, 446.448, -125.157, 542.060, -20.4894e-6, 0.1502 * Seconds, 0.2470 * Seconds,
-                0.8421 * Seconds);
+            return Helmert(c, -446.448, 125.157, -542.060, 20.4894e-6, -0.1502 * Seconds, -0.2470 * Seconds,
+                -0.8421 * Seconds);
         }
 
         static Cartesian Helmert(Cartesian c, double tx, double ty, double tz, double s, double rx, double ry,
