@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using About;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraMap;
 using Xunit;
 using static RoadCoreWiz.Tests.Ui;
 
@@ -117,6 +122,50 @@ namespace RoadCoreWiz.Tests
                 var seen = Answer(() => Get<SimpleButton>(form, "resetButton").PerformClick());
                 Assert.Equal(new[] { "Please enter search text into input window then click on 'Search On Google'" }, seen);
                 Assert.Null(Get<DevExpress.XtraMap.VectorItemsLayer>(form, "itemsLayer").Data);
+            }
+        }
+
+        [Fact]
+        public void ToGridConvertsTheNotedPointToTheNationalGrid()
+        {
+            using (var form = NewMainForm())
+            {
+                // The note's separator is a hidden string; the stand-in's text "#4484" holds '#', so this note splits.
+                Get<TextEdit>(form, "noteEdit").Text = "51.5#-0.1";
+                Call(form, "ConvertCoordinates", form, EventArgs.Empty);
+                Assert.Equal("51.5", Get<TextEdit>(form, "latitudeEdit").Text);
+                Assert.Equal("-0.1", Get<TextEdit>(form, "longitudeEdit").Text);
+                Assert.Equal("531979.3", Get<TextEdit>(form, "keywordEdit").Text);
+                Assert.Equal("179606.9", Get<TextEdit>(form, "minValueEdit").Text);
+            }
+        }
+
+        [Fact]
+        public void EachTileRequestCarriesTheMapSiteHeaders()
+        {
+            using (var form = NewMainForm())
+            {
+                var headers = new List<string>();
+                Get<OpenStreetMapDataProvider>(form, "osmProvider").WebRequest += (sender, e) => headers.Add(e.Referer + " | " + e.UserAgent);
+                var map = Get<MapControl>(form, "mapControl");
+                map.ZoomLevel = 7;
+                map.Refresh();
+                Assert.NotEmpty(headers);
+                Assert.All(headers, h => Assert.Equal("http://www.mapsite.example/projectwise.php | Mozilla/5.0 (compatible; GarriVikPLUSGIS; Windows NT 5.1;)", h));
+            }
+        }
+
+        [Fact]
+        public void AboutOpensWithoutBlockingAndShowsTheVersion()
+        {
+            using (var form = NewMainForm())
+            {
+                var seen = Answer(() => Get<BarButtonItem>(form, "helpButton").PerformClick());
+                Assert.Empty(seen);
+                var about = Application.OpenForms.OfType<AboutForm>().Single();
+                Assert.False(about.Modal);
+                Assert.Contains(Flatten(about), c => Regex.IsMatch(c.Text, @"^Version \d+(\.\d+)*$", RegexOptions.Multiline));
+                about.Close();
             }
         }
     }
