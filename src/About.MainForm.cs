@@ -23,7 +23,7 @@ namespace About
 	{
 		private void ExportMapToImage( DevExpress.XtraMap.MapControl map,  string path)
 		{
-			map.ExportToImage(exportPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+			map.ExportToImage(path, System.Drawing.Imaging.ImageFormat.Jpeg);
 		}
 
 		private void ShowLicenseStatus( object sender,  DevExpress.XtraBars.ItemClickEventArgs e)
@@ -112,6 +112,7 @@ namespace About
 			// The counter goes up on every call, even when the dialog is cancelled.
 			openCount++;
 			DevExpress.XtraEditors.XtraOpenFileDialog dialog;
+			System.Drawing.Image image;
 			dialog = new DevExpress.XtraEditors.XtraOpenFileDialog();
 			dialog.Filter=StringTable.ReadString(3552);
 			dialog.FilterIndex=1;
@@ -120,20 +121,20 @@ namespace About
 			{
 				try
 				{
+					selectedFile=new System.IO.FileInfo(dialog.FileName);
+					image=System.Drawing.Image.FromFile(selectedFile.FullName);
 					// Image.FromFile keeps the file locked and memory held until the image is
-					// disposed, so the old image is released before the slot is reused.
+					// disposed, so the old image is released once the new one has loaded.
 					if ((firstPreview.Image!=null))
 					{
 						firstPreview.Image.Dispose();
 						firstPreview.Image=null;
 					}
-					selectedFile=new System.IO.FileInfo(dialog.FileName);
-					firstPreview.Image=System.Drawing.Image.FromFile(selectedFile.FullName);
+					firstPreview.Image=image;
 					firstTabPage.Show();
 				} catch ( System.Exception ex) {
-					// Any load failure, such as an unreadable image, is rethrown with its full
-					// text and is not handled here.
-					throw new System.ApplicationException(ex.ToString());
+					// Any load failure, such as an unreadable image, is shown to the user.
+					System.Windows.Forms.MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -142,6 +143,7 @@ namespace About
 		{
 			openCount++;
 			DevExpress.XtraEditors.XtraOpenFileDialog dialog;
+			System.Drawing.Image image;
 			dialog = new DevExpress.XtraEditors.XtraOpenFileDialog();
 			dialog.Filter=StringTable.ReadString(3552);
 			dialog.FilterIndex=1;
@@ -150,16 +152,17 @@ namespace About
 			{
 				try
 				{
+					selectedFile=new System.IO.FileInfo(dialog.FileName);
+					image=System.Drawing.Image.FromFile(selectedFile.FullName);
 					if ((previewEdit6.Image!=null))
 					{
 						previewEdit6.Image.Dispose();
 						previewEdit6.Image=null;
 					}
-					selectedFile=new System.IO.FileInfo(dialog.FileName);
-					previewEdit6.Image=System.Drawing.Image.FromFile(selectedFile.FullName);
+					previewEdit6.Image=image;
 					pointsTab.Show();
 				} catch ( System.Exception ex) {
-					throw new System.ApplicationException(ex.ToString());
+					System.Windows.Forms.MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -168,6 +171,7 @@ namespace About
 		{
 			openCount++;
 			DevExpress.XtraEditors.XtraOpenFileDialog dialog;
+			System.Drawing.Image image;
 			dialog = new DevExpress.XtraEditors.XtraOpenFileDialog();
 			dialog.Filter=StringTable.ReadString(3552);
 			dialog.FilterIndex=1;
@@ -176,16 +180,17 @@ namespace About
 			{
 				try
 				{
+					selectedFile=new System.IO.FileInfo(dialog.FileName);
+					image=System.Drawing.Image.FromFile(selectedFile.FullName);
 					if ((previewEdit7.Image!=null))
 					{
 						previewEdit7.Image.Dispose();
 						previewEdit7.Image=null;
 					}
-					selectedFile=new System.IO.FileInfo(dialog.FileName);
-					previewEdit7.Image=System.Drawing.Image.FromFile(selectedFile.FullName);
+					previewEdit7.Image=image;
 					settingsTab.Show();
 				} catch ( System.Exception ex) {
-					throw new System.ApplicationException(ex.ToString());
+					System.Windows.Forms.MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -287,13 +292,13 @@ namespace About
 				processBarItem.Enabled=false;
 				currentRowIndex=0;
 				resultsGrid.DataSource=null;
-				footerPicture.Image=null;
-				fifthPreview.Image=null;
-				previewEdit6.Image=null;
-				bannerPicture.Image=null;
-				firstPreview.Image=null;
-				firstPicture.Image=null;
-				previewEdit7.Image=null;
+				ClearFourthPreview(sender, e);
+				ClearFifthPreview(sender, e);
+				ClearSecondPreview(sender, e);
+				ClearSixthPreview(sender, e);
+				ClearFirstPreview(sender, e);
+				ClearSeventhPreview(sender, e);
+				ClearThirdPreview(sender, e);
 			}
 
 			LoadRecords(entry, false);

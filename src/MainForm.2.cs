@@ -20,6 +20,11 @@ namespace About
 			{
 				DialogResult helpResult = MessageBox.Show(this, "Please enter search text into input window then click on 'Search On Google'", "Error while setting location", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
+			// Coordinates that are not numbers leave the map unchanged too.
+			else if (!double.TryParse(latitudeEdit.Text, out _) || !double.TryParse(longitudeEdit.Text, out _))
+			{
+				MessageBox.Show(this, "Please enter the latitude and longitude as numbers", "Error while setting location", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 			else
 			{
 				pathList.Clear();
@@ -89,25 +94,25 @@ namespace About
 			{
 				try
 				{
-					// The old image is disposed before the new file is loaded, which releases the
-					// file it was read from. If the load then fails, the picture box is left
-					// empty.
+					// The new file is loaded before the old image is disposed, which releases the
+					// file it was read from. If the load fails, the picture box keeps its image.
+					selectedFile = new FileInfo(theDialog.FileName);
+					Image image = Image.FromFile(selectedFile.FullName);
 					if (firstPicture.Image != null)
 					{
 						firstPicture.Image.Dispose();
 						firstPicture.Image = null;
 					}
 
-					selectedFile = new FileInfo(theDialog.FileName);
-					firstPicture.Image = Image.FromFile(selectedFile.FullName);
+					firstPicture.Image = image;
 
 					firstTab.Show();
 				}
 				catch (Exception ex)
 				{
-					// Any load failure is rethrown as an ApplicationException that carries the
-					// full original exception text.
-					throw new System.ApplicationException(ex.ToString()); ;
+					// Any load failure, such as a PDF file, which the filter offers but no image
+					// is read from, is shown to the user.
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -124,20 +129,21 @@ namespace About
 			{
 				try
 				{
+					selectedFile = new FileInfo(openFileDialog3.FileName);
+					Image image = Image.FromFile(selectedFile.FullName);
 					if (bannerPicture.Image != null)
 					{
 						bannerPicture.Image.Dispose();
 						bannerPicture.Image = null;
 					}
 
-					selectedFile = new FileInfo(openFileDialog3.FileName);
-					bannerPicture.Image = Image.FromFile(selectedFile.FullName);
+					bannerPicture.Image = image;
 
 					mapTab.Show();
 				}
 				catch (Exception ex)
 				{
-					throw new System.ApplicationException(ex.ToString());
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -154,20 +160,21 @@ namespace About
 			{
 				try
 				{
+					selectedFile = new FileInfo(openFileDialog4.FileName);
+					Image image = Image.FromFile(selectedFile.FullName);
 					if (fifthPreview.Image != null)
 					{
 						fifthPreview.Image.Dispose();
 						fifthPreview.Image = null;
 					}
 
-					selectedFile = new FileInfo(openFileDialog4.FileName);
-					fifthPreview.Image = Image.FromFile(selectedFile.FullName);
+					fifthPreview.Image = image;
 
 					routeTab.Show();
 				}
 				catch (Exception ex)
 				{
-					throw new System.ApplicationException(ex.ToString());
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -188,20 +195,21 @@ namespace About
 			{
 				try
 				{
+					selectedFile = new FileInfo(openFileDialog5.FileName);
+					Image image = Image.FromFile(selectedFile.FullName);
 					if (footerPicture.Image != null)
 					{
 						footerPicture.Image.Dispose();
 						footerPicture.Image = null;
 					}
 
-					selectedFile = new FileInfo(openFileDialog5.FileName);
-					footerPicture.Image = Image.FromFile(selectedFile.FullName);
+					footerPicture.Image = image;
 
 					aboutTab.Show();
 				}
 				catch (Exception ex)
 				{
-					throw new System.ApplicationException(ex.ToString());
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -232,6 +240,7 @@ namespace About
 			DetailsForm currentform = new DetailsForm();
 			// The dialog is modal, so this call blocks until the details form closes.
 			DialogResult dialogResult = currentform.ShowDialog();
+			currentform.Dispose();
 		}
 	}
 }

@@ -24,8 +24,9 @@ namespace About
             // with no selection, or a failed map export means no preview opens.
             try
             {
-                // Report building can be slow, so the wait form covers it. It is closed only after
-                // every report has been created and before pages are merged and the preview opens.
+                // Report building can be slow, so the wait form covers it. It is closed after
+                // every report has been created and before pages are merged and the preview opens,
+                // or when a step fails.
                 splashManager.ShowWaitForm();
 
                 //Create the main certificate report
@@ -175,9 +176,9 @@ namespace About
                             ExportMapToImage(mapControl, exportPath);
                         }
                         // This reads back the file ExportMapToImage has just written to
-                        // exportPath. A Bitmap opened from a path keeps that file open while the
-                        // image lives.
-                        filterBuilder.xrPictureBoxMap.Image = new Bitmap(exportPath);
+                        // exportPath. It is read through memory, so the file is not held open while
+                        // the image lives.
+                        filterBuilder.xrPictureBoxMap.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(exportPath)));
                         filterBuilder.CreateDocument();
                     }
                 }
@@ -449,6 +450,10 @@ namespace About
             }
             catch (Exception err)
             {
+                if (splashManager.IsSplashFormVisible)
+                {
+                    splashManager.CloseWaitForm();
+                }
                 // Only the exception message reaches the user; the type and stack trace are not
                 // shown.
                 MessageBox.Show(err.Message);

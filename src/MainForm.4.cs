@@ -46,10 +46,12 @@ namespace About {
                 this.toolTips.SetToolTip(this.fileNameEdit, fileInfo.Name);
             }                        
                         
-            // Per-load counters start again from zero. The rowCount state machine below depends on
-            // starting at 0.
+            // Per-load counters start again from zero, and the segment choices are emptied for the
+            // fresh table below. The rowCount state machine below depends on starting at 0.
             this.selectedIndex = 0;
             this.rowCount = 0;
+            this.currentRowIndex = 0;
+            this.layoutCombo.Properties.Items.Clear();
             char[] fieldSeparator = StringTable.ReadString(4481).ToCharArray();
             char[] listSeparator = StringTable.ReadString(4484).ToCharArray();
             DataSchema schema;
@@ -84,6 +86,8 @@ namespace About {
             this.dataSet.EnforceConstraints = false;
             lineNumber = 0;            
 
+            // The file is closed however the read ends, also when a line fails to parse.
+            using (reader)
             while (true)
             {
               string line;
@@ -359,7 +363,7 @@ namespace About {
                             newRow[StringTable.ReadString(1379)] = System.Convert.ToInt16(parts[1]);
                             // Start and end offsets chain across segments. With currentRowIndex 0
                             // and parts[1] = 5, this row gets 0 and 5 and the next segment starts
-                            // at 5. This method never resets currentRowIndex.
+                            // at 5. Each load starts currentRowIndex at 0.
                             newRow[StringTable.ReadString(1339)] = this.currentRowIndex;
                             newRow[StringTable.ReadString(1356)] = this.currentRowIndex + System.Convert.ToInt16(parts[1]);
                             newRow[StringTable.ReadString(1408)] = parts[2];
@@ -428,7 +432,11 @@ namespace About {
             // point.
             this.exportBarItem.Enabled = true; 
             this.processBarItem.Enabled = true;
-            this.startDateEdit.Text = System.DateTime.Now.Date.ToString(StringTable.ReadString(5293));
+            // A file keeps its creation date as the start date; the built-in record starts today.
+            if (fromResource)
+            {
+                this.startDateEdit.Text = System.DateTime.Now.Date.ToString(StringTable.ReadString(5293));
+            }
             // This runs last, after every field and table has been filled from the file.
             this.PlotLocation();            
         }

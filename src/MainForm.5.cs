@@ -88,9 +88,8 @@ namespace About
             int rowCount = pagesTable.Rows.Count;
             int startValue = System.Convert.ToInt16(this.bodyEdit.Text);
 
-            // Needs at least one row in pagesTable. With an empty table, Rows[rowCount - 1]
-            // throws.
-            int lastEnd = System.Convert.ToInt16(pagesTable.Rows[rowCount - 1][StringTable.ReadString(1356)]);
+            // The first section of an empty table has no section before it to chain to.
+            int lastEnd = rowCount > 0 ? System.Convert.ToInt16(pagesTable.Rows[rowCount - 1][StringTable.ReadString(1356)]) : startValue;
             // A new section must begin exactly where the last stored section ends, keeping the
             // chainage continuous.
             if (startValue != lastEnd)
@@ -260,6 +259,15 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1339)]) + Syste
 
             int selectedIndex = layoutCombo.SelectedIndex;
             int rowCount = pagesTable.Rows.Count;
+
+            // An end before its own start, or past the end of the next row, which then starts
+            // there, would store a negative length, so the edit is refused.
+            int newEnd = System.Convert.ToInt16(this.layoutEdit.Text);
+            if (newEnd < System.Convert.ToInt16(this.bodyEdit.Text) || (selectedIndex + 1 < rowCount && newEnd > System.Convert.ToInt16(pagesTable.Rows[selectedIndex + 1][StringTable.ReadString(1356)])))
+            {
+                MessageBox.Show("A segment cannot end before it starts.", "Motorway Core Wizard", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             // Only the edited row and the rows after it change. Earlier rows are left as they are.
             for (int i = selectedIndex; i < rowCount; i++)

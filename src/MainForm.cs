@@ -428,13 +428,13 @@ namespace About
                 resultsGrid.DataSource = null;
                 fileList.Items.Clear();
                 // Close out all Picture Edits on Map/Grid for new reading of files
-                footerPicture.Image = null;
-                fifthPreview.Image = null;
-                previewEdit6.Image = null;
-                bannerPicture.Image = null;
-                firstPreview.Image = null;
-                firstPicture.Image = null;
-                previewEdit7.Image = null;
+                ClearFourthPreview(sender, e);
+                ClearFifthPreview(sender, e);
+                ClearSecondPreview(sender, e);
+                ClearSixthPreview(sender, e);
+                ClearFirstPreview(sender, e);
+                ClearSeventhPreview(sender, e);
+                ClearThirdPreview(sender, e);
             };
             OpenFileDialog openDialog = new OpenFileDialog();
             // Several shape files may be picked. Each one becomes a row in fileList.
@@ -490,23 +490,27 @@ namespace About
                     DirectoryInfo directory = logFile.Directory;
                     folderPathEdit.Text = logFile.DirectoryName;
                     fileNameEdit.Text = (logFile.Name);
-                    // get the provider code for the file type to open
-                    OleDbConnection connection 
-                        = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + logFile.FullName);
+                    // get the provider code for the file type to open; the connection is closed
+                    // however the read ends.
+                    using (OleDbConnection connection
+                        = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + logFile.FullName))
+                    {
                         // prepare new command to execture using select stat and the connection defined above.
                         OleDbDataAdapter adapter
                                 = new OleDbDataAdapter("SELECT * FROM [" + "Sheet1" + "$] where FIRST_OPERATION is null", connection);
                         // Open data connection
                         connection.Open();
-                        // fill in data
+                        // fill in data, in place of the rows of a file read before
+                        dataTable.Clear();
                         int rowsRead = adapter.Fill(dataTable);
                         if (dataTable.Rows.Count > 0)
                         {
-                            // pageIndex takes the total row count, including rows kept from
-                            // earlier loads. With no rows it keeps its previous value.
+                            // pageIndex takes this file's row count. With no rows it keeps its
+                            // previous value.
                             pageIndex = dataTable.Rows.Count;
                         };
                         connection.Close();
+                    }
                 }
                 catch (System.Exception ex)
                 {

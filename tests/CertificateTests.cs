@@ -124,6 +124,7 @@ namespace RoadCoreWiz.Tests
                     var seen = Print(form, emptyCombo: "unitCombo");
                     Assert.Equal("Object reference not set to an instance of an object", Assert.Single(seen));
                     Assert.Empty(Application.OpenForms.OfType<PrintPreviewForm>());
+                    Assert.Empty(Application.OpenForms.OfType<WaitSplashScreen>());
                     Assert.Null(Get<XtraReport>(form, "routeLoader"));
                 }
                 finally

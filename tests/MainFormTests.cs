@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -87,6 +88,96 @@ namespace RoadCoreWiz.Tests
         }
 
         [Fact]
+        public void APdfChosenForAPhotoIsReportedAndThePhotoKept()
+        {
+            string jpeg = Path.Combine(Path.GetTempPath(), "core-photo.jpg");
+            string pdf = Path.Combine(Path.GetTempPath(), "core-scan.pdf");
+            using (var bitmap = new Bitmap(40, 30))
+            {
+                bitmap.Save(jpeg, ImageFormat.Jpeg);
+            }
+            File.WriteAllText(pdf, "%PDF-1.4\n%%EOF\n");
+            using (var form = NewMainForm())
+            {
+                foreach (var browse in new[] { "BrowseFirstPicture:firstPicture", "BrowseSecondPicture:bannerPicture" })
+                {
+                    string[] names = browse.Split(':');
+                    Answer(() => Call(form, names[0], form, EventArgs.Empty), ChooseFile(jpeg));
+                    var seen = Answer(() => Call(form, names[0], form, EventArgs.Empty), dialog =>
+                    {
+                        if (dialog.GetType().Name == "MessageBoxForm") Dismiss(dialog); else ChooseFile(pdf)(dialog);
+                    });
+                    Assert.Equal(2, seen.Count);
+                    Assert.Equal(new Size(40, 30), Get<PictureEdit>(form, names[1]).Image.Size);
+                }
+            }
+        }
+
+        // A segment table with the program's columns, one row for each start and end.
+        private static DataTable Segments(params int[] ends)
+        {
+            var table = new DataTable();
+            foreach (int id in new[] { 1286, 1299, 1328, 1379, 1339, 1356, 1408, 1425, 1457, 1486, 1444, 1515, 1269 })
+            {
+                table.Columns.Add(StringTable.ReadString(id));
+            }
+            for (int i = 1; i < ends.Length; i++)
+            {
+                DataRow row = table.Rows.Add(i, 1, i);
+                row[StringTable.ReadString(1339)] = ends[i - 1];
+                row[StringTable.ReadString(1356)] = ends[i];
+                row[StringTable.ReadString(1379)] = ends[i] - ends[i - 1];
+            }
+            return table;
+        }
+
+        private static string[] Chainage(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(r => r[StringTable.ReadString(1339)] + "-" + r[StringTable.ReadString(1356)] + ":" + r[StringTable.ReadString(1379)]).ToArray();
+        }
+
+        [Fact]
+        public void TheFirstSegmentSavesIntoAnEmptyTable()
+        {
+            using (var form = NewMainForm())
+            {
+                var table = Segments();
+                Set(form, "pagesTable", table);
+                Get<TextEdit>(form, "bodyEdit").Text = "0";
+                Get<TextEdit>(form, "layoutEdit").Text = "120";
+                foreach (string field in new[] { "filterCombo", "boundsCombo", "titleEdit", "regionCombo" })
+                {
+                    ((Control)Get<object>(form, field)).Text = "x";
+                }
+                Get<ComboBoxEdit>(form, "scaleCombo").Text = "3";
+                Assert.Empty(Answer(() => Get<SimpleButton>(form, "addButton").PerformClick()));
+                Assert.Equal(new[] { "0-120:120" }, Chainage(table));
+                Assert.Equal("120", Get<TextEdit>(form, "bodyEdit").Text);
+            }
+        }
+
+        [Fact]
+        public void UpdatingASegmentRechainsTheNextButNotPastItsEnd()
+        {
+            using (var form = NewMainForm())
+            {
+                var table = Segments(0, 100, 250, 400);
+                Set(form, "pagesTable", table);
+                var rows = Get<ComboBoxEdit>(form, "layoutCombo");
+                rows.Properties.Items.AddRange(new object[] { 1, 2, 3 });
+                rows.SelectedIndex = 0;
+                Get<TextEdit>(form, "bodyEdit").Text = "0";
+                Get<ComboBoxEdit>(form, "scaleCombo").Text = "3";
+                Get<TextEdit>(form, "layoutEdit").Text = "120";
+                Assert.Empty(Answer(() => Get<SimpleButton>(form, "applyButton").PerformClick()));
+                Assert.Equal(new[] { "0-120:120", "120-250:130", "250-400:150" }, Chainage(table));
+                Get<TextEdit>(form, "layoutEdit").Text = "300";
+                Assert.Single(Answer(() => Get<SimpleButton>(form, "applyButton").PerformClick()));
+                Assert.Equal(new[] { "0-120:120", "120-250:130", "250-400:150" }, Chainage(table));
+            }
+        }
+
+        [Fact]
         public void SavingASegmentWithoutAnEndWarnsAndMarksTheEndBox()
         {
             using (var form = NewMainForm())
@@ -114,13 +205,20 @@ namespace RoadCoreWiz.Tests
         }
 
         [Fact]
-        public void RefreshMapWithSearchInTheLatitudeBoxOnlyWarns()
+        public void RefreshMapWithoutNumbersInTheCoordinateBoxesOnlyWarns()
         {
             using (var form = NewMainForm())
             {
+                var record = new DataTable();
+                record.Columns.Add("PropertyName");
+                record.Rows.Add("Core 1");
+                Set(form, "dataTable2", record);
                 Get<TextEdit>(form, "latitudeEdit").Text = "SEARCH";
                 var seen = Answer(() => Get<SimpleButton>(form, "resetButton").PerformClick());
-                Assert.Equal(new[] { "Please enter search text into input window then click on 'Search On Google'" }, seen);
+                Get<TextEdit>(form, "latitudeEdit").Text = "north";
+                Get<TextEdit>(form, "longitudeEdit").Text = "-0.1";
+                seen.AddRange(Answer(() => Get<SimpleButton>(form, "resetButton").PerformClick()));
+                Assert.Equal(new[] { "Please enter search text into input window then click on 'Search On Google'", "Please enter the latitude and longitude as numbers" }, seen);
                 Assert.Null(Get<DevExpress.XtraMap.VectorItemsLayer>(form, "itemsLayer").Data);
             }
         }

@@ -52,6 +52,11 @@ namespace DevExpress.XtraSplashScreen
 
         public int ClosingDelay { get; set; }
 
+        public bool IsSplashFormVisible
+        {
+            get { return waitForm != null; }
+        }
+
         public void ShowWaitForm()
         {
             waitForm = (Form)Activator.CreateInstance(formType);
