@@ -2,18 +2,12 @@ using DevExpress.XtraReports;
 
 namespace About
 {
-    // The page merges that PrintCertificateItemClick passes to ModifyDocument. The caller uses two
-    // names for each of two merges, so both names are kept.
+    // The page merges that PrintCertificateItemClick passes to ModifyDocument.
     public partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm
     {
-        private void ModifySalesPages(IDocumentModifier document)
+        private void AddBaseCertificatePages(IDocumentModifier document)
         {
-            document.AddPages(reportSettings.Pages);
-        }
-
-        private void ApplySalesPages(IDocumentModifier document)
-        {
-            ModifySalesPages(document);
+            document.AddPages(baseCertificateReport.Pages);
         }
 
         private void AddChartPages(IDocumentModifier document)
@@ -26,14 +20,9 @@ namespace About
             document.AddPages(detailReport.Pages);
         }
 
-        private void AddSummaryPages(IDocumentModifier document)
+        private void AddArchiveCopyPages(IDocumentModifier document)
         {
-            document.AddPages(filterBuilder.Pages);
-        }
-
-        private void ApplySummaryPages(IDocumentModifier document)
-        {
-            AddSummaryPages(document);
+            document.AddPages(archiveCopyReport.Pages);
         }
     }
 }

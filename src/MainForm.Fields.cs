@@ -70,11 +70,11 @@ namespace About
         private string licenseFilePath;
         private string exportFolder;
         private string importFolder;
-        private BaseCertificateReport reportSettings;
+        private BaseCertificateReport baseCertificateReport;
         private ChartReport chartReport;
-        private DetailedCertificateReport routeLoader;
+        private DetailedCertificateReport detailedCertificateReport;
         private DetailReport detailReport;
-        private ArchiveCopyReport filterBuilder;
+        private ArchiveCopyReport archiveCopyReport;
         private int openCount;
         private int selectedTab;
         /// <summary>

@@ -30,131 +30,131 @@ namespace About
                 splashManager.ShowWaitForm();
 
                 //Create the main certificate report
-                reportSettings = new BaseCertificateReport(pagesTable);
+                baseCertificateReport = new BaseCertificateReport(pagesTable);
                 // An empty setting means "no logo". Any other value is read as an image file path,
                 // and new Bitmap throws if that file cannot be read, which stops the whole
                 // certificate.
                 if (Properties.Settings.Default.CompanyLogo != "")
                 {
-                    reportSettings.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                    baseCertificateReport.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
                 }
 
                 if (Properties.Settings.Default.UKASLogo != "")
                 {
-                    reportSettings.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                    baseCertificateReport.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
                 }
 
                 if (Properties.Settings.Default.CompanyAddress != "")
                 {
-                    reportSettings.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                    baseCertificateReport.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
                 }
                 if (Properties.Settings.Default.staffSignature != "")
                 {
-                    reportSettings.xrPictureBoxReportBodyStaffSignature.Image = new Bitmap(Properties.Settings.Default.staffSignature);
+                    baseCertificateReport.xrPictureBoxReportBodyStaffSignature.Image = new Bitmap(Properties.Settings.Default.staffSignature);
                 }
 
                 if (Properties.Settings.Default.staffName != "")
                 {
-                    reportSettings.xrLabelBodyStaffName.Text = Properties.Settings.Default.staffName;
+                    baseCertificateReport.xrLabelBodyStaffName.Text = Properties.Settings.Default.staffName;
                 }
 
                 if (Properties.Settings.Default.staffPosition != "")
                 {
-                    reportSettings.xrLabelBodyStaffPosition.Text = Properties.Settings.Default.staffPosition;
+                    baseCertificateReport.xrLabelBodyStaffPosition.Text = Properties.Settings.Default.staffPosition;
                 }
 
                 // Empty client fields leave the label text the report designer set, rather than
                 // blanking it.
                 if (aliasEdit.Text != "")
                 {
-                    reportSettings.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                    baseCertificateReport.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
                 }
 
                 if (notesMemo.Text != "")
                 {
-                    reportSettings.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                    baseCertificateReport.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
                 }
 
                 //Next few lines assigns and formats the data throughout the report
-                reportSettings.xrLabelBodyCheckCompleted.Text = DateTime.Now.ToString(StringTable.ReadString(3809));
+                baseCertificateReport.xrLabelBodyCheckCompleted.Text = DateTime.Now.ToString(StringTable.ReadString(3809));
 
-                reportSettings.xrLabelPath.Text = pathEdit.Text;
+                baseCertificateReport.xrLabelPath.Text = pathEdit.Text;
 
                 // SelectedItem.ToString() throws when the combo has no selection, so every combo
                 // read this way must have an item selected before printing.
-                reportSettings.xrLabelFilter.Text = filterComboBox.SelectedItem.ToString();
+                baseCertificateReport.xrLabelFilter.Text = filterComboBox.SelectedItem.ToString();
 
-                reportSettings.xrLabelSearch.Text = searchEdit.Text;
+                baseCertificateReport.xrLabelSearch.Text = searchEdit.Text;
 
-                reportSettings.xrLabelEmail.Text = emailEdit.Text;
+                baseCertificateReport.xrLabelEmail.Text = emailEdit.Text;
 
-                reportSettings.xrLabelFormat.Text = formatCombo.SelectedItem.ToString();
+                baseCertificateReport.xrLabelFormat.Text = formatCombo.SelectedItem.ToString();
 
-                reportSettings.xrLabelZip.Text = zipEdit.Text;
+                baseCertificateReport.xrLabelZip.Text = zipEdit.Text;
 
-                reportSettings.xrLabelStartDate.Text = startDateEdit.Text;
+                baseCertificateReport.xrLabelStartDate.Text = startDateEdit.Text;
 
-                reportSettings.xrLabelType.Text = typeCombo.SelectedItem.ToString();
+                baseCertificateReport.xrLabelType.Text = typeCombo.SelectedItem.ToString();
 
-                reportSettings.xrLabelCode.Text = codeEdit.Text;
+                baseCertificateReport.xrLabelCode.Text = codeEdit.Text;
 
-                reportSettings.xrLabelComment.Text = commentEdit.Text;
+                baseCertificateReport.xrLabelComment.Text = commentEdit.Text;
 
-                reportSettings.xrLabelUnit.Text = unitCombo.SelectedItem.ToString();
+                baseCertificateReport.xrLabelUnit.Text = unitCombo.SelectedItem.ToString();
 
-                reportSettings.xrLabelCountry.Text = countryEdit.Text;
+                baseCertificateReport.xrLabelCountry.Text = countryEdit.Text;
 
-                reportSettings.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
+                baseCertificateReport.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
 
                 // The range label joins the keyword and the minimum value with a separator from
                 // the string table. With keyword "A", separator S and minimum "10", the label
                 // reads "A" + S + "10".
-                reportSettings.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
+                baseCertificateReport.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
 
                 // The picture editor's Text, not its Image, decides whether the footer is
                 // replaced. An empty Text keeps the report's own footer image.
                 if (footerPicture.Text != "")
                 {
-                    reportSettings.xrPictureBoxFooter.Image = footerPicture.Image;
+                    baseCertificateReport.xrPictureBoxFooter.Image = footerPicture.Image;
                 }
 
                 // CreateDocument builds pages from the values set above. Labels changed after this
                 // call do not appear unless the document is created again.
-                reportSettings.CreateDocument();
+                baseCertificateReport.CreateDocument();
 
                 //Create the archive copy with the exported map image
                 if (showLabelsCheck.Checked)
                 {
                     // The archive copy is built only when the labels check is on. The summary
                     // pages appended to the main document later are guarded by the same check.
-                    filterBuilder = new ArchiveCopyReport();
+                    archiveCopyReport = new ArchiveCopyReport();
                     if (Properties.Settings.Default.CompanyLogo != "")
                     {
-                        filterBuilder.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                        archiveCopyReport.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
                     }
 
                     if (Properties.Settings.Default.UKASLogo != "")
                     {
-                        filterBuilder.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                        archiveCopyReport.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
                     }
 
                     if (Properties.Settings.Default.CompanyAddress != "")
                     {
-                        filterBuilder.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                        archiveCopyReport.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
                     }
 
                     if (aliasEdit.Text != "")
                     {
-                        filterBuilder.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                        archiveCopyReport.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
                     }
 
                     if (notesMemo.Text != "")
                     {
-                        filterBuilder.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                        archiveCopyReport.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
                     }
 
-                    filterBuilder.xrLabelCountry.Text = countryEdit.Text;
-                    filterBuilder.xrLabelPath.Text = pathEdit.Text;
+                    archiveCopyReport.xrLabelCountry.Text = countryEdit.Text;
+                    archiveCopyReport.xrLabelPath.Text = pathEdit.Text;
 
                     if (showLabelsCheck.Checked)
                     {
@@ -178,8 +178,8 @@ namespace About
                         // This reads back the file ExportMapToImage has just written to
                         // exportPath. It is read through memory, so the file is not held open while
                         // the image lives.
-                        filterBuilder.xrPictureBoxMap.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(exportPath)));
-                        filterBuilder.CreateDocument();
+                        archiveCopyReport.xrPictureBoxMap.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(exportPath)));
+                        archiveCopyReport.CreateDocument();
                     }
                 }
 
@@ -252,7 +252,7 @@ namespace About
                     chartReport.CreateDocument();
                     // ModifyDocument works on pages already generated, so it must follow
                     // CreateDocument.
-                    chartReport.ModifyDocument(ModifySalesPages);
+                    chartReport.ModifyDocument(AddBaseCertificatePages);
                 }
                 else
                 {
@@ -311,115 +311,115 @@ namespace About
                     }
 
                     detailReport.CreateDocument();
-                    detailReport.ModifyDocument(ApplySalesPages);
+                    detailReport.ModifyDocument(AddBaseCertificatePages);
                 }
 
                 //Create the detailed certificate report
-                routeLoader = new DetailedCertificateReport();
+                detailedCertificateReport = new DetailedCertificateReport();
                 if (Properties.Settings.Default.CompanyLogo != "")
                 {
-                    routeLoader.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
+                    detailedCertificateReport.xrPictureBoxReportHeaderCompanyLogo.Image = new Bitmap(Properties.Settings.Default.CompanyLogo);
                 }
 
                 if (Properties.Settings.Default.UKASLogo != "")
                 {
-                    routeLoader.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
+                    detailedCertificateReport.xrPictureBoxReportHeaderUKAS.Image = new Bitmap(Properties.Settings.Default.UKASLogo);
                 }
 
                 if (Properties.Settings.Default.CompanyAddress != "")
                 {
-                    routeLoader.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
+                    detailedCertificateReport.xrLabelReportHeaderCompanyAddress.Text = Properties.Settings.Default.CompanyAddress;
                 }
 
                 if (aliasEdit.Text != "")
                 {
-                    routeLoader.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
+                    detailedCertificateReport.xrLabelReportHeaderClientName.Text = aliasEdit.Text;
                 }
 
                 if (notesMemo.Text != "")
                 {
-                    routeLoader.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
+                    detailedCertificateReport.xrLabelReportHeaderClientAddress.Text = notesMemo.Text;
                 }
 
-                routeLoader.xrLabelPath.Text = pathEdit.Text;
-                routeLoader.xrLabelEmail.Text = emailEdit.Text;
-                routeLoader.xrLabelZip.Text = zipEdit.Text;
-                routeLoader.xrLabelCountry.Text = countryEdit.Text;
-                routeLoader.xrLabelRegion.Text = regionEdit.Text;
-                routeLoader.xrLabelWebsite.Text = websiteEdit.Text;
-                routeLoader.xrLabelComment.Text = commentEdit.Text;
-                routeLoader.xrLabelStartDate.Text = startDateEdit.Text;
-                routeLoader.xrLabelFormat.Text = formatCombo.SelectedItem.ToString();
-                routeLoader.xrLabelUnit.Text = unitCombo.SelectedItem.ToString();
-                routeLoader.xrLabelType.Text = typeCombo.SelectedItem.ToString();
-                routeLoader.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
-                routeLoader.xrLabelCode.Text = codeEdit.Text;
-                routeLoader.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
-                routeLoader.xrLabelSource.Text = sourceEdit.Text;
-                routeLoader.xrLabelOwner.Text = ownerEdit.Text;
-                routeLoader.xrLabelLanguage.Text = languageCombo.SelectedItem.ToString();
-                routeLoader.xrLabelSort.Text = sortCombo.SelectedItem.ToString();
-                routeLoader.xrLabelLogLevel.Text = logLevelCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelPath.Text = pathEdit.Text;
+                detailedCertificateReport.xrLabelEmail.Text = emailEdit.Text;
+                detailedCertificateReport.xrLabelZip.Text = zipEdit.Text;
+                detailedCertificateReport.xrLabelCountry.Text = countryEdit.Text;
+                detailedCertificateReport.xrLabelRegion.Text = regionEdit.Text;
+                detailedCertificateReport.xrLabelWebsite.Text = websiteEdit.Text;
+                detailedCertificateReport.xrLabelComment.Text = commentEdit.Text;
+                detailedCertificateReport.xrLabelStartDate.Text = startDateEdit.Text;
+                detailedCertificateReport.xrLabelFormat.Text = formatCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelUnit.Text = unitCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelType.Text = typeCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelCode.Text = codeEdit.Text;
+                detailedCertificateReport.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
+                detailedCertificateReport.xrLabelSource.Text = sourceEdit.Text;
+                detailedCertificateReport.xrLabelOwner.Text = ownerEdit.Text;
+                detailedCertificateReport.xrLabelLanguage.Text = languageCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelSort.Text = sortCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelLogLevel.Text = logLevelCombo.SelectedItem.ToString();
 
                 // The optional value is written only when the switch is on. When it is off, that
                 // label keeps its designer text.
                 if (optionalEnableSwitch.IsOn)
                 {
-                    routeLoader.xrLabelOptionalEnabled.Text = StringTable.ReadString(3963);
-                    routeLoader.xrLabelOptional.Text = optionalEdit.Text;
+                    detailedCertificateReport.xrLabelOptionalEnabled.Text = StringTable.ReadString(3963);
+                    detailedCertificateReport.xrLabelOptional.Text = optionalEdit.Text;
                 }
                 else
                 {
-                    routeLoader.xrLabelOptionalEnabled.Text = StringTable.ReadString(3970);
+                    detailedCertificateReport.xrLabelOptionalEnabled.Text = StringTable.ReadString(3970);
                 }
 
                 // Size is written only when the active switch is off.
                 if (activeSwitch.IsOn)
                 {
-                    routeLoader.xrLabelActive.Text = StringTable.ReadString(3963);
+                    detailedCertificateReport.xrLabelActive.Text = StringTable.ReadString(3963);
                 }
                 else
                 {
-                    routeLoader.xrLabelActive.Text = StringTable.ReadString(3970);
-                    routeLoader.xrLabelSize.Text = sizeEdit.Text;
+                    detailedCertificateReport.xrLabelActive.Text = StringTable.ReadString(3970);
+                    detailedCertificateReport.xrLabelSize.Text = sizeEdit.Text;
                 }
 
                 //Mark the selected mode and clear the others
                 if (modeGroup.SelectedIndex == 0)
                 {
-                    routeLoader.xrLabelMode1.Text = StringTable.ReadString(3963);
-                    routeLoader.xrLabelMode2.Text = "";
-                    routeLoader.xrLabelMode3.Text = "";
-                    routeLoader.xrLabelMode4.Text = "";
+                    detailedCertificateReport.xrLabelMode1.Text = StringTable.ReadString(3963);
+                    detailedCertificateReport.xrLabelMode2.Text = "";
+                    detailedCertificateReport.xrLabelMode3.Text = "";
+                    detailedCertificateReport.xrLabelMode4.Text = "";
                 }
                 else if (modeGroup.SelectedIndex == 1)
                 {
-                    routeLoader.xrLabelMode2.Text = StringTable.ReadString(3963);
-                    routeLoader.xrLabelMode1.Text = "";
-                    routeLoader.xrLabelMode3.Text = "";
-                    routeLoader.xrLabelMode4.Text = "";
+                    detailedCertificateReport.xrLabelMode2.Text = StringTable.ReadString(3963);
+                    detailedCertificateReport.xrLabelMode1.Text = "";
+                    detailedCertificateReport.xrLabelMode3.Text = "";
+                    detailedCertificateReport.xrLabelMode4.Text = "";
                 }
                 else if (modeGroup.SelectedIndex == 2)
                 {
-                    routeLoader.xrLabelMode3.Text = StringTable.ReadString(3963);
-                    routeLoader.xrLabelMode1.Text = "";
-                    routeLoader.xrLabelMode2.Text = "";
-                    routeLoader.xrLabelMode4.Text = "";
+                    detailedCertificateReport.xrLabelMode3.Text = StringTable.ReadString(3963);
+                    detailedCertificateReport.xrLabelMode1.Text = "";
+                    detailedCertificateReport.xrLabelMode2.Text = "";
+                    detailedCertificateReport.xrLabelMode4.Text = "";
                 }
                 else
                 {
-                    routeLoader.xrLabelMode4.Text = StringTable.ReadString(3963);
-                    routeLoader.xrLabelMode1.Text = "";
-                    routeLoader.xrLabelMode2.Text = "";
-                    routeLoader.xrLabelMode3.Text = "";
+                    detailedCertificateReport.xrLabelMode4.Text = StringTable.ReadString(3963);
+                    detailedCertificateReport.xrLabelMode1.Text = "";
+                    detailedCertificateReport.xrLabelMode2.Text = "";
+                    detailedCertificateReport.xrLabelMode3.Text = "";
                 }
 
-                routeLoader.xrLabelWidth.Text = widthEdit.Text;
-                routeLoader.xrLabelDistance.Text = distanceEdit.Text;
-                routeLoader.xrLabelTheme.Text = themeCombo.SelectedItem.ToString();
-                routeLoader.xrLabelScale.Text = scaleEdit.Text;
+                detailedCertificateReport.xrLabelWidth.Text = widthEdit.Text;
+                detailedCertificateReport.xrLabelDistance.Text = distanceEdit.Text;
+                detailedCertificateReport.xrLabelTheme.Text = themeCombo.SelectedItem.ToString();
+                detailedCertificateReport.xrLabelScale.Text = scaleEdit.Text;
 
-                routeLoader.CreateDocument();
+                detailedCertificateReport.CreateDocument();
 
                 splashManager.CloseWaitForm();
 
@@ -427,23 +427,23 @@ namespace About
                 // the chart report was built, detail pages otherwise.
                 if (openCount > 5)
                 {
-                    routeLoader.ModifyDocument(AddChartPages);
+                    detailedCertificateReport.ModifyDocument(AddChartPages);
                     if (showLabelsCheck.Checked)
                     {
-                        routeLoader.ModifyDocument(AddSummaryPages);
+                        detailedCertificateReport.ModifyDocument(AddArchiveCopyPages);
                     }
                 }
                 else
                 {
-                    routeLoader.ModifyDocument(AddDetailPages);
+                    detailedCertificateReport.ModifyDocument(AddDetailPages);
                     if (showLabelsCheck.Checked)
                     {
-                        routeLoader.ModifyDocument(ApplySummaryPages);
+                        detailedCertificateReport.ModifyDocument(AddArchiveCopyPages);
                     }
                 }
 
                 //Create ReportPrintTool to preview or print report
-                ReportPrintTool printTool = new ReportPrintTool(routeLoader, false);
+                ReportPrintTool printTool = new ReportPrintTool(detailedCertificateReport, false);
                 // Two columns by one row shows two pages side by side in the preview.
                 printTool.PreviewForm.PrintControl.SetPageView(2, 1);
                 printTool.ShowRibbonPreview();

@@ -32,7 +32,7 @@ namespace RoadCoreWiz.Tests
 
         private static string[] PageTitles(MainForm form)
         {
-            return Get<XtraReport>(form, "routeLoader").Pages.Select(p => p.Title).ToArray();
+            return Get<XtraReport>(form, "detailedCertificateReport").Pages.Select(p => p.Title).ToArray();
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace RoadCoreWiz.Tests
                 {
                     Assert.Empty(Print(form));
                     Assert.Equal(new[] { "DetailedCertificateReport", "DetailReport", "BaseCertificateReport" }, PageTitles(form));
-                    var pages = Get<XtraReport>(form, "routeLoader").Pages;
+                    var pages = Get<XtraReport>(form, "detailedCertificateReport").Pages;
                     Assert.All(pages, page => Assert.Contains("xrLabelReportHeaderCompanyAddress: 1 High Street", page.Texts));
                     Assert.Contains("xrLabelReportHeaderClientName: County Council", pages[0].Texts);
                     Assert.Contains("xrLabelBodyStaffName: A. Tester", pages[2].Texts);
@@ -87,7 +87,7 @@ namespace RoadCoreWiz.Tests
                     Assert.StartsWith(folder, exportPath);
                     Assert.True(File.Exists(exportPath));
                     Assert.Equal(new[] { "DetailedCertificateReport", "DetailReport", "BaseCertificateReport", "ArchiveCopyReport" }, PageTitles(form));
-                    Assert.Single(Get<XtraReport>(form, "routeLoader").Pages[3].Images);
+                    Assert.Single(Get<XtraReport>(form, "detailedCertificateReport").Pages[3].Images);
                 }
                 finally
                 {
@@ -125,7 +125,7 @@ namespace RoadCoreWiz.Tests
                     Assert.Equal("Object reference not set to an instance of an object", Assert.Single(seen));
                     Assert.Empty(Application.OpenForms.OfType<PrintPreviewForm>());
                     Assert.Empty(Application.OpenForms.OfType<WaitSplashScreen>());
-                    Assert.Null(Get<XtraReport>(form, "routeLoader"));
+                    Assert.Null(Get<XtraReport>(form, "detailedCertificateReport"));
                 }
                 finally
                 {
