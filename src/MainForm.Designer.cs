@@ -143,10 +143,10 @@ namespace About
 
             // segment editor and grids (centre, bottom)
             FlowLayoutPanel segment = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 92 };
-            AddSegmentField(segment, "Row", this.layoutCombo = new ComboBoxEdit());
-            AddSegmentField(segment, "Start", this.bodyEdit = new TextEdit());
-            AddSegmentField(segment, "End", this.layoutEdit = new TextEdit());
-            AddSegmentField(segment, "Length", this.maxEdit = new TextEdit());
+            AddSegmentField(segment, "Row", this.segmentCombo = new ComboBoxEdit());
+            AddSegmentField(segment, "Start", this.startEdit = new TextEdit());
+            AddSegmentField(segment, "End", this.endEdit = new TextEdit());
+            AddSegmentField(segment, "Length", this.lengthEdit = new TextEdit());
             AddSegmentField(segment, "Type", this.filterCombo = new ComboBoxEdit());
             AddSegmentField(segment, "Description", this.titleEdit = new TextEdit());
             AddSegmentField(segment, "Class", this.regionCombo = new ComboBoxEdit());

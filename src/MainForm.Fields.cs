@@ -26,11 +26,11 @@ namespace About
         private FileInfo selectedFile;
         private bool isLoading;
         /// <summary>
-        /// All three start at 0 until assigned. Any division by pageSize therefore needs it set to
+        /// All three start at 0 until assigned. Any division by segmentNumber therefore needs it set to
         /// a positive value first, or it throws DivideByZeroException.
         /// </summary>
         private int pageIndex;
-        private int pageSize;
+        private int segmentNumber;
         private int totalPages;
         private DataTable pagesTable;
         private DataTable dataTable2;
@@ -43,9 +43,9 @@ namespace About
         private string city;
         private string postalCode;
         private string country;
-        private int currentRowIndex;
+        private int chainage;
         private int sortOrder;
-        private int colorIndex;
+        private int rowNumber;
         /// <summary>
         /// These start at 0.0 until assigned. 0,0 is itself a valid coordinate, so a zero pair
         /// cannot by itself mean that no point has been chosen.
@@ -283,7 +283,7 @@ namespace About
         private ComboBoxEdit regionCombo;
         private LabelControl pointLabel;
         private LabelControl maxLabel;
-        private TextEdit maxEdit;
+        private TextEdit lengthEdit;
         private SimpleButton clearButton;
         private ComboBoxEdit filterCombo;
         private TextEdit filterEdit;
@@ -294,12 +294,12 @@ namespace About
         private ComboBoxEdit boundsCombo;
         private LabelControl unitLabel;
         private ComboBoxEdit scaleCombo;
-        private ComboBoxEdit layoutCombo;
+        private ComboBoxEdit segmentCombo;
         private SimpleButton exportButton;
-        private TextEdit layoutEdit;
+        private TextEdit endEdit;
         private LabelControl layoutLabel;
         private LabelControl bodyLabel;
-        private TextEdit bodyEdit;
+        private TextEdit startEdit;
         private XtraScrollableControl bodyScroll;
         private SimpleButton moveUpButton;
         private SimpleButton moveDownButton;

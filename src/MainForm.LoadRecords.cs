@@ -50,8 +50,8 @@ namespace About {
             // fresh table below. The rowCount state machine below depends on starting at 0.
             this.selectedIndex = 0;
             this.rowCount = 0;
-            this.currentRowIndex = 0;
-            this.layoutCombo.Properties.Items.Clear();
+            this.chainage = 0;
+            this.segmentCombo.Properties.Items.Clear();
             char[] fieldSeparator = StringTable.ReadString(4481).ToCharArray();
             char[] listSeparator = StringTable.ReadString(4484).ToCharArray();
             DataSchema schema;
@@ -349,23 +349,23 @@ namespace About {
                         else
                         {
                             // This is the 1-based id of the segment row. It is also offered as a
-                            // choice in layoutCombo.
-                            this.pageSize = this.pagesTable.Rows.Count + 1;
-                            int itemIndex = this.layoutCombo.Properties.Items.Add(this.pageSize);
+                            // choice in segmentCombo.
+                            this.segmentNumber = this.pagesTable.Rows.Count + 1;
+                            int itemIndex = this.segmentCombo.Properties.Items.Add(this.segmentNumber);
                             DataRow newRow;
                             
                             // Add new object/row to roadsdata                                            
                             newRow = this.pagesTable.NewRow();
-                            newRow[StringTable.ReadString(1286)] = this.pageSize;
+                            newRow[StringTable.ReadString(1286)] = this.segmentNumber;
                             newRow[StringTable.ReadString(1299)] = this.totalPages;
                             // ToInt16 throws on non-numeric text or values outside -32768..32767.
                             newRow[StringTable.ReadString(1328)] = System.Convert.ToInt16(parts[0]);
                             newRow[StringTable.ReadString(1379)] = System.Convert.ToInt16(parts[1]);
-                            // Start and end offsets chain across segments. With currentRowIndex 0
+                            // Start and end offsets chain across segments. With chainage 0
                             // and parts[1] = 5, this row gets 0 and 5 and the next segment starts
-                            // at 5. Each load starts currentRowIndex at 0.
-                            newRow[StringTable.ReadString(1339)] = this.currentRowIndex;
-                            newRow[StringTable.ReadString(1356)] = this.currentRowIndex + System.Convert.ToInt16(parts[1]);
+                            // at 5. Each load starts chainage at 0.
+                            newRow[StringTable.ReadString(1339)] = this.chainage;
+                            newRow[StringTable.ReadString(1356)] = this.chainage + System.Convert.ToInt16(parts[1]);
                             newRow[StringTable.ReadString(1408)] = parts[2];
                             newRow[StringTable.ReadString(1425)] = parts[3];
                             newRow[StringTable.ReadString(1457)] = parts[4];
@@ -374,7 +374,7 @@ namespace About {
                             newRow[StringTable.ReadString(1515)] = parts[7];
                             newRow[StringTable.ReadString(1269)] = parts[8];
                             this.pagesTable.Rows.Add(newRow);
-                            this.currentRowIndex += System.Convert.ToInt16(parts[1]);
+                            this.chainage += System.Convert.ToInt16(parts[1]);
                         }
                     }
                     if (line.StartsWith(StringTable.ReadString(5236)))

@@ -290,7 +290,7 @@ namespace About
 				longitude=0;
 				exportBarItem.Enabled=false;
 				processBarItem.Enabled=false;
-				currentRowIndex=0;
+				chainage=0;
 				resultsGrid.DataSource=null;
 				ClearFourthPreview(sender, e);
 				ClearFifthPreview(sender, e);

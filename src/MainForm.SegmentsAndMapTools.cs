@@ -15,15 +15,15 @@ namespace About
         void ComputeDifference()
         {
 
-            if (this.layoutEdit.Text != "")
+            if (this.endEdit.Text != "")
             {
-                if (this.bodyEdit.Text != "")
+                if (this.startEdit.Text != "")
                 {
 
 
-                    // Length is end (layoutEdit) minus start (bodyEdit); for example, start 120
+                    // Length is end (endEdit) minus start (startEdit); for example, start 120
                     // and end 350 give 230.
-                    double difference = System.Convert.ToDouble(this.layoutEdit.Text) - System.Convert.ToDouble(this.bodyEdit.Text);
+                    double difference = System.Convert.ToDouble(this.endEdit.Text) - System.Convert.ToDouble(this.startEdit.Text);
 
                     // An end before the start, such as start 120 and end 100 (giving -20), is
                     // rejected, and the end and length are blanked so the user must re-enter them.
@@ -31,13 +31,13 @@ namespace About
                     {
                         DialogResult result = MessageBox.Show(StringTable.ReadString(6465), StringTable.ReadString(5569), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
-                        this.layoutEdit.Text = "";
-                        this.maxEdit.Text = "";
+                        this.endEdit.Text = "";
+                        this.lengthEdit.Text = "";
                         return;
                     }
                     else
                     {
-                        this.maxEdit.Text = difference.ToString();
+                        this.lengthEdit.Text = difference.ToString();
                     }
 
 
@@ -50,18 +50,18 @@ namespace About
         {
             // Table and combo are cleared together so combo indices stay aligned with rows.
             pagesTable.Rows.Clear();
-            layoutCombo.Properties.Items.Clear();
+            segmentCombo.Properties.Items.Clear();
 
         }
         [DebuggerStepThrough]
         [DebuggerNonUserCode]
         void ClearEntryFields()
         {
-            this.maxEdit.Text = "";
+            this.lengthEdit.Text = "";
             // The saved end becomes the next start, so consecutive sections chain. After 0–120 the
             // next row starts at 120.
-            this.bodyEdit.Text = this.layoutEdit.Text;
-            this.layoutEdit.Text = "";
+            this.startEdit.Text = this.endEdit.Text;
+            this.endEdit.Text = "";
             this.filterCombo.Text = "";
             this.titleEdit.Text = "";
             this.regionCombo.Text = "";
@@ -76,17 +76,17 @@ namespace About
             // check below, instead of being saved.
             ComputeDifference();
 
-            if (this.layoutEdit.Text == "")
+            if (this.endEdit.Text == "")
             {
                 DialogResult result = MessageBox.Show(StringTable.ReadString(6552), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
-                this.layoutEdit.BackColor = System.Drawing.Color.Yellow;
+                this.endEdit.BackColor = System.Drawing.Color.Yellow;
                 return;
             }
 
 
             int rowCount = pagesTable.Rows.Count;
-            int startValue = System.Convert.ToInt16(this.bodyEdit.Text);
+            int startValue = System.Convert.ToInt16(this.startEdit.Text);
 
             // The first section of an empty table has no section before it to chain to.
             int lastEnd = rowCount > 0 ? System.Convert.ToInt16(pagesTable.Rows[rowCount - 1][StringTable.ReadString(1356)]) : startValue;
@@ -96,17 +96,17 @@ namespace About
             {
                 DialogResult result = MessageBox.Show(StringTable.ReadString(6682), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
-                this.bodyEdit.BackColor = System.Drawing.Color.Yellow;
+                this.startEdit.BackColor = System.Drawing.Color.Yellow;
                 return;
             }
 
 
             // A zero-length section (start equal to end) is refused.
-            if (startValue == System.Convert.ToInt16(this.layoutEdit.Text))
+            if (startValue == System.Convert.ToInt16(this.endEdit.Text))
             {
                 DialogResult result = MessageBox.Show(StringTable.ReadString(6886), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
-                this.layoutEdit.BackColor = System.Drawing.Color.Yellow;
+                this.endEdit.BackColor = System.Drawing.Color.Yellow;
                 return;
             }
 
@@ -157,8 +157,8 @@ namespace About
 
             // Highlights are reset only after every check passes. An earlier return leaves yellow
             // on any field flagged before.
-            this.bodyEdit.BackColor = System.Drawing.Color.White;
-            this.layoutEdit.BackColor = System.Drawing.Color.White;
+            this.startEdit.BackColor = System.Drawing.Color.White;
+            this.endEdit.BackColor = System.Drawing.Color.White;
             this.filterCombo.BackColor = System.Drawing.Color.White;
             this.scaleCombo.BackColor = System.Drawing.Color.White;
             this.boundsCombo.BackColor = System.Drawing.Color.White;
@@ -169,20 +169,20 @@ namespace About
 
             // Row numbers are 1-based. With 3 rows the new row gets 4, and the same number goes
             // into the combo so combo index i matches table row i.
-            colorIndex = rowCount + 1;
-            layoutCombo.Properties.Items.Add(colorIndex);
+            rowNumber = rowCount + 1;
+            segmentCombo.Properties.Items.Add(rowNumber);
 
 
             DataRow row = pagesTable.NewRow();
-            row[StringTable.ReadString(1286)] = colorIndex;
+            row[StringTable.ReadString(1286)] = rowNumber;
 
             row[StringTable.ReadString(1299)] = defaultValue;
-            row[StringTable.ReadString(1328)] = colorIndex;
+            row[StringTable.ReadString(1328)] = rowNumber;
             // Whole numbers only. Convert.ToInt16 throws on text such as "12.5" or on values
             // outside -32768..32767.
-            row[StringTable.ReadString(1379)] = System.Convert.ToInt16(this.maxEdit.Text);
-            row[StringTable.ReadString(1339)] = System.Convert.ToInt16(this.bodyEdit.Text);
-            row[StringTable.ReadString(1356)] = System.Convert.ToInt16(this.layoutEdit.Text);
+            row[StringTable.ReadString(1379)] = System.Convert.ToInt16(this.lengthEdit.Text);
+            row[StringTable.ReadString(1339)] = System.Convert.ToInt16(this.startEdit.Text);
+            row[StringTable.ReadString(1356)] = System.Convert.ToInt16(this.endEdit.Text);
             row[StringTable.ReadString(1408)] = this.filterCombo.Text;
             row[StringTable.ReadString(1425)] = this.titleEdit.Text;
             row[StringTable.ReadString(1457)] = System.Convert.ToInt16(this.scaleCombo.Text);
@@ -201,7 +201,7 @@ namespace About
         void DeleteSelectedRow(object sender, EventArgs e)
         {
 
-            int selectedIndex = layoutCombo.SelectedIndex;
+            int selectedIndex = segmentCombo.SelectedIndex;
 
             // The combo index doubles as the row index. This relies on the combo holding one entry
             // per row in table order.
@@ -209,22 +209,22 @@ namespace About
 
 
             int rowCount = pagesTable.Rows.Count;
-            colorIndex = 0;
+            rowNumber = 0;
             int defaultValue = 1;
             // The combo and row numbers are rebuilt 1..n so they match the remaining rows.
-            layoutCombo.Properties.Items.Clear();
+            segmentCombo.Properties.Items.Clear();
 
             if (pagesTable.Rows.Count > 0)
             {
                 for (int i = 0; i < rowCount; i++)
                 {
-                    colorIndex = colorIndex + 1;
+                    rowNumber = rowNumber + 1;
 
-                    layoutCombo.Properties.Items.Add(colorIndex);
-                    pagesTable.Rows[i][StringTable.ReadString(1286)] = colorIndex;
+                    segmentCombo.Properties.Items.Add(rowNumber);
+                    pagesTable.Rows[i][StringTable.ReadString(1286)] = rowNumber;
 
                     pagesTable.Rows[i][StringTable.ReadString(1299)] = defaultValue;
-                    pagesTable.Rows[i][StringTable.ReadString(1328)] = colorIndex;
+                    pagesTable.Rows[i][StringTable.ReadString(1328)] = rowNumber;
 
 
                     if (i == 0)
@@ -257,13 +257,13 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1339)]) + Syste
         void UpdateSelectedRow(object sender, EventArgs e)
         {
 
-            int selectedIndex = layoutCombo.SelectedIndex;
+            int selectedIndex = segmentCombo.SelectedIndex;
             int rowCount = pagesTable.Rows.Count;
 
             // An end before its own start, or past the end of the next row, which then starts
             // there, would store a negative length, so the edit is refused.
-            int newEnd = System.Convert.ToInt16(this.layoutEdit.Text);
-            if (newEnd < System.Convert.ToInt16(this.bodyEdit.Text) || (selectedIndex + 1 < rowCount && newEnd > System.Convert.ToInt16(pagesTable.Rows[selectedIndex + 1][StringTable.ReadString(1356)])))
+            int newEnd = System.Convert.ToInt16(this.endEdit.Text);
+            if (newEnd < System.Convert.ToInt16(this.startEdit.Text) || (selectedIndex + 1 < rowCount && newEnd > System.Convert.ToInt16(pagesTable.Rows[selectedIndex + 1][StringTable.ReadString(1356)])))
             {
                 MessageBox.Show("A segment cannot end before it starts.", "Motorway Core Wizard", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -275,8 +275,8 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1339)]) + Syste
 
                 if (i == selectedIndex)
                 {
-                    pagesTable.Rows[i][StringTable.ReadString(1339)] = System.Convert.ToInt16(this.bodyEdit.Text);
-                    pagesTable.Rows[i][StringTable.ReadString(1356)] = System.Convert.ToInt16(this.layoutEdit.Text);
+                    pagesTable.Rows[i][StringTable.ReadString(1339)] = System.Convert.ToInt16(this.startEdit.Text);
+                    pagesTable.Rows[i][StringTable.ReadString(1356)] = System.Convert.ToInt16(this.endEdit.Text);
                     pagesTable.Rows[i][StringTable.ReadString(1379)] =
 System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1356)]) - System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1339)]);
                 }

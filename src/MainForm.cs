@@ -403,7 +403,7 @@ namespace About
                 longitude = 0.0;
                 exportBarItem.Enabled = false;
                 processBarItem.Enabled = false;
-                currentRowIndex = 0;
+                chainage = 0;
                 resultsGrid.DataSource = null;
                 fileList.Items.Clear();
             };
@@ -424,7 +424,7 @@ namespace About
                 longitude = 0.0;
                 exportBarItem.Enabled = false;
                 processBarItem.Enabled = false;
-                currentRowIndex = 0;
+                chainage = 0;
                 resultsGrid.DataSource = null;
                 fileList.Items.Clear();
                 // Close out all Picture Edits on Map/Grid for new reading of files

@@ -143,8 +143,8 @@ namespace RoadCoreWiz.Tests
             {
                 var table = Segments();
                 Set(form, "pagesTable", table);
-                Get<TextEdit>(form, "bodyEdit").Text = "0";
-                Get<TextEdit>(form, "layoutEdit").Text = "120";
+                Get<TextEdit>(form, "startEdit").Text = "0";
+                Get<TextEdit>(form, "endEdit").Text = "120";
                 foreach (string field in new[] { "filterCombo", "boundsCombo", "titleEdit", "regionCombo" })
                 {
                     ((Control)Get<object>(form, field)).Text = "x";
@@ -152,7 +152,7 @@ namespace RoadCoreWiz.Tests
                 Get<ComboBoxEdit>(form, "scaleCombo").Text = "3";
                 Assert.Empty(Answer(() => Get<SimpleButton>(form, "addButton").PerformClick()));
                 Assert.Equal(new[] { "0-120:120" }, Chainage(table));
-                Assert.Equal("120", Get<TextEdit>(form, "bodyEdit").Text);
+                Assert.Equal("120", Get<TextEdit>(form, "startEdit").Text);
             }
         }
 
@@ -163,15 +163,15 @@ namespace RoadCoreWiz.Tests
             {
                 var table = Segments(0, 100, 250, 400);
                 Set(form, "pagesTable", table);
-                var rows = Get<ComboBoxEdit>(form, "layoutCombo");
+                var rows = Get<ComboBoxEdit>(form, "segmentCombo");
                 rows.Properties.Items.AddRange(new object[] { 1, 2, 3 });
                 rows.SelectedIndex = 0;
-                Get<TextEdit>(form, "bodyEdit").Text = "0";
+                Get<TextEdit>(form, "startEdit").Text = "0";
                 Get<ComboBoxEdit>(form, "scaleCombo").Text = "3";
-                Get<TextEdit>(form, "layoutEdit").Text = "120";
+                Get<TextEdit>(form, "endEdit").Text = "120";
                 Assert.Empty(Answer(() => Get<SimpleButton>(form, "applyButton").PerformClick()));
                 Assert.Equal(new[] { "0-120:120", "120-250:130", "250-400:150" }, Chainage(table));
-                Get<TextEdit>(form, "layoutEdit").Text = "300";
+                Get<TextEdit>(form, "endEdit").Text = "300";
                 Assert.Single(Answer(() => Get<SimpleButton>(form, "applyButton").PerformClick()));
                 Assert.Equal(new[] { "0-120:120", "120-250:130", "250-400:150" }, Chainage(table));
             }
@@ -182,10 +182,10 @@ namespace RoadCoreWiz.Tests
         {
             using (var form = NewMainForm())
             {
-                Get<TextEdit>(form, "bodyEdit").Text = "0";
+                Get<TextEdit>(form, "startEdit").Text = "0";
                 var seen = Answer(() => Get<SimpleButton>(form, "addButton").PerformClick());
                 Assert.Equal(new[] { StringTable.ReadString(6552) }, seen);
-                Assert.Equal(Color.Yellow, Get<TextEdit>(form, "layoutEdit").BackColor);
+                Assert.Equal(Color.Yellow, Get<TextEdit>(form, "endEdit").BackColor);
             }
         }
 
@@ -194,13 +194,13 @@ namespace RoadCoreWiz.Tests
         {
             using (var form = NewMainForm())
             {
-                Get<TextEdit>(form, "bodyEdit").Text = "120";
-                Get<TextEdit>(form, "layoutEdit").Text = "100";
-                Get<TextEdit>(form, "maxEdit").Text = "5";
+                Get<TextEdit>(form, "startEdit").Text = "120";
+                Get<TextEdit>(form, "endEdit").Text = "100";
+                Get<TextEdit>(form, "lengthEdit").Text = "5";
                 var seen = Answer(() => Get<SimpleButton>(form, "addButton").PerformClick());
                 Assert.Equal(new[] { StringTable.ReadString(6465), StringTable.ReadString(6552) }, seen);
-                Assert.Equal("", Get<TextEdit>(form, "layoutEdit").Text);
-                Assert.Equal("", Get<TextEdit>(form, "maxEdit").Text);
+                Assert.Equal("", Get<TextEdit>(form, "endEdit").Text);
+                Assert.Equal("", Get<TextEdit>(form, "lengthEdit").Text);
             }
         }
 
