@@ -25,20 +25,20 @@ namespace About
             // ribbon
             this.ribbonControl = new RibbonControl();
             this.ribbonControl.BeginInit();
-            this.openButton = NewItem("Open files", this.OpenImagesClicked);
-            this.saveButton = NewItem("Open spreadsheet", this.OpenDatabaseClicked);
+            this.openButton = NewItem("Open files", this.OpenRecordFilesClicked);
+            this.openSpreadsheetButton = NewItem("Open spreadsheet", this.OpenDatabaseClicked);
             this.closeButton = NewItem("Close file", this.CloseFileClicked);
             this.exitButton = NewItem("Exit", this.OnExitClicked);
             this.processBarItem = NewItem("Details", this.ShowDetailsForm);
             this.printButton = NewItem("Print certificate", this.PrintCertificateItemClick);
-            this.helpButton = NewItem("About", this.OpenChildFormClicked);
-            this.shareButton = NewItem("Licence", this.ShowLicenseStatus);
-            this.mapButton = NewItem("PDF viewer", this.ShowInfoForm);
+            this.helpButton = NewItem("About", this.ShowAboutForm);
+            this.licenseButton = NewItem("Licence", this.ShowLicenseStatus);
+            this.pdfViewerButton = NewItem("PDF viewer", this.ShowPdfViewerForm);
             this.exportBarItem = new BarButtonItem { Caption = "Export" };
-            this.fileGroup = NewGroup("File", this.openButton, this.saveButton, this.closeButton, this.exitButton);
+            this.fileGroup = NewGroup("File", this.openButton, this.openSpreadsheetButton, this.closeButton, this.exitButton);
             this.toolsGroup = NewGroup("Certificate", this.processBarItem, this.printButton);
-            this.viewGroup = NewGroup("Help", this.helpButton, this.shareButton);
-            this.mapGroup = NewGroup("Documents", this.mapButton);
+            this.viewGroup = NewGroup("Help", this.helpButton, this.licenseButton);
+            this.mapGroup = NewGroup("Documents", this.pdfViewerButton);
             this.mainPage = new RibbonPage { Text = "Home" };
             this.mainPage.Groups.AddRange(new[] { this.fileGroup, this.toolsGroup });
             this.viewPage = new RibbonPage { Text = "Help" };
@@ -96,7 +96,7 @@ namespace About
             this.modeGroup.SelectedIndex = 0;
             this.browseButton.Click += this.BrowseFolderClicked;
             this.optionalEnableSwitch.Toggled += this.OnEnableSwitchToggled;
-            this.countryEdit.TextChanged += this.EnableNextControl;
+            this.countryEdit.TextChanged += this.EnableUpdateCalloutButton;
 
             // file list and photos (right)
             this.sidebarScroll = new XtraScrollableControl { Dock = DockStyle.Right, Width = 330, AutoScroll = false };
@@ -104,21 +104,21 @@ namespace About
             this.itemsHeader = new ColumnHeader { Text = "Files", Width = 300 };
             this.fileList.Columns.Add(this.itemsHeader);
             FlowLayoutPanel fileButtons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
-            fileButtons.Controls.Add(this.searchButton = new SimpleButton { Text = "Load selected", AutoSize = true });
+            fileButtons.Controls.Add(this.loadSelectedButton = new SimpleButton { Text = "Load selected", AutoSize = true });
             fileButtons.Controls.Add(this.removeButton2 = new SimpleButton { Text = "Remove", Width = 60 });
             fileButtons.Controls.Add(this.clearButton = new SimpleButton { Text = "Clear", Width = 50 });
             fileButtons.Controls.Add(this.moveUpButton = new SimpleButton { Text = "Up", Width = 40 });
             fileButtons.Controls.Add(this.moveDownButton = new SimpleButton { Text = "Down", Width = 50 });
             fileButtons.Controls.Add(this.exportButton = new SimpleButton { Text = "Export", Width = 55 });
-            this.searchButton.Click += this.LoadSelectedEntry;
+            this.loadSelectedButton.Click += this.LoadSelectedEntry;
             this.mainTabs = new XtraTabControl { Dock = DockStyle.Fill };
-            AddPhotoTab(this.firstTab = new XtraTabPage(), "Photo 1", this.firstPicture = new PictureEdit(), this.BrowseFirstPicture, this.ClearSeventhPreview);
-            AddPhotoTab(this.mapTab = new XtraTabPage(), "Photo 2", this.bannerPicture = new PictureEdit(), this.BrowseSecondPicture, this.ClearSixthPreview);
-            AddPhotoTab(this.routeTab = new XtraTabPage(), "Photo 3", this.fifthPreview = new PictureEdit(), this.BrowseThirdPicture, this.ClearFifthPreview);
+            AddPhotoTab(this.firstTab = new XtraTabPage(), "Photo 1", this.firstPicture = new PictureEdit(), this.BrowseFirstPicture, this.ClearFirstPicture);
+            AddPhotoTab(this.mapTab = new XtraTabPage(), "Photo 2", this.bannerPicture = new PictureEdit(), this.BrowseSecondPicture, this.ClearSecondPicture);
+            AddPhotoTab(this.routeTab = new XtraTabPage(), "Photo 3", this.fifthPreview = new PictureEdit(), this.BrowseThirdPicture, this.ClearThirdPicture);
             AddPhotoTab(this.firstTabPage = new XtraTabPage(), "Photo 4", this.firstPreview = new PictureEdit(), this.LoadFirstPreview, this.ClearFirstPreview);
             AddPhotoTab(this.pointsTab = new XtraTabPage(), "Photo 5", this.previewEdit6 = new PictureEdit(), this.LoadSecondPreview, this.ClearSecondPreview);
             AddPhotoTab(this.settingsTab = new XtraTabPage(), "Photo 6", this.previewEdit7 = new PictureEdit(), this.LoadThirdPreview, this.ClearThirdPreview);
-            AddPhotoTab(this.aboutTab = new XtraTabPage(), "Footer", this.footerPicture = new PictureEdit(), this.BrowseFourthPicture, this.ClearFourthPreview);
+            AddPhotoTab(this.aboutTab = new XtraTabPage(), "Footer", this.footerPicture = new PictureEdit(), this.BrowseFooterPicture, this.ClearFooterPicture);
             this.sidebarScroll.Controls.Add(this.mainTabs);
             this.sidebarScroll.Controls.Add(fileButtons);
             this.sidebarScroll.Controls.Add(this.fileList);
@@ -129,15 +129,15 @@ namespace About
             this.mapControl.MapItemClick += this.OnMapItemClick;
             this.searchPanel = new PanelControl { Dock = DockStyle.Top, Height = 32 };
             FlowLayoutPanel mapTools = new FlowLayoutPanel { Dock = DockStyle.Fill };
-            mapTools.Controls.Add(this.resetButton = new SimpleButton { Text = "Refresh map", AutoSize = true });
+            mapTools.Controls.Add(this.refreshMapButton = new SimpleButton { Text = "Refresh map", AutoSize = true });
             mapTools.Controls.Add(this.noteEdit = new TextEdit { Width = 170 });
-            mapTools.Controls.Add(this.historyButton = new SimpleButton { Text = "To grid", Enabled = false, AutoSize = true });
-            mapTools.Controls.Add(this.cloneButton = new SimpleButton { Text = "Update callout", Enabled = false, AutoSize = true });
-            mapTools.Controls.Add(this.showLabelsCheck = new CheckEdit { Text = "Archive copy", AutoSize = true });
+            mapTools.Controls.Add(this.toGridButton = new SimpleButton { Text = "To grid", Enabled = false, AutoSize = true });
+            mapTools.Controls.Add(this.updateCalloutButton = new SimpleButton { Text = "Update callout", Enabled = false, AutoSize = true });
+            mapTools.Controls.Add(this.archiveCopyCheck = new CheckEdit { Text = "Archive copy", AutoSize = true });
             this.searchPanel.Controls.Add(mapTools);
-            this.resetButton.Click += this.HandleRefreshClick;
-            this.historyButton.Click += this.ConvertCoordinates;
-            this.cloneButton.Click += this.UpdateCalloutLabels;
+            this.refreshMapButton.Click += this.HandleRefreshClick;
+            this.toGridButton.Click += this.ConvertCoordinates;
+            this.updateCalloutButton.Click += this.UpdateCalloutLabels;
             this.mainSplit.Panel1.Controls.Add(this.mapControl);
             this.mainSplit.Panel1.Controls.Add(this.searchPanel);
 

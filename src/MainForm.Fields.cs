@@ -96,7 +96,7 @@ namespace About
         private RibbonPage mainPage;
         private RibbonPageGroup fileGroup;
         private BarButtonItem openButton;
-        private BarButtonItem saveButton;
+        private BarButtonItem openSpreadsheetButton;
         private DevExpress.XtraBars.Docking.DockManager dockManager;
         private DevExpress.XtraBars.Docking.DockPanel settingsPanel;
         private DevExpress.XtraBars.Docking.ControlContainer settingsContainer;
@@ -220,7 +220,7 @@ namespace About
         private ComboBoxEdit themeCombo;
         private DataGridView resultsGrid;
         private BarButtonItem exportBarItem;
-        private BarButtonItem shareButton;
+        private BarButtonItem licenseButton;
         private RibbonPageGroup toolsGroup;
         private RibbonPageGroup layersGroup;
         private DevExpress.XtraBars.Docking.DockPanel filterPanel;
@@ -238,7 +238,7 @@ namespace About
         private BarButtonItem saveAsButton;
         private SimpleButton uploadButton;
         private SimpleButton downloadButton;
-        private SimpleButton resetButton;
+        private SimpleButton refreshMapButton;
         private SimpleButton cancelButton;
         private SimpleButton applyFilterButton;
         private SimpleButton connectButton;
@@ -248,7 +248,7 @@ namespace About
         private ListView fileList;
         private ColumnHeader itemsHeader;
         private SplitContainerControl leftSplitter;
-        private SimpleButton searchButton;
+        private SimpleButton loadSelectedButton;
         private TextEdit searchEdit;
         private LabelControl searchLabel;
         private TextEdit pathEdit;
@@ -268,7 +268,7 @@ namespace About
         private MapControl mapControl;
         private ImageLayer basemapLayer;
         private OpenStreetMapDataProvider osmProvider;
-        private CheckEdit showLabelsCheck;
+        private CheckEdit archiveCopyCheck;
         private SplitContainerControl mapSplitter;
         private DropDownButton menuButton;
         private LabelControl mapLabel;
@@ -304,7 +304,7 @@ namespace About
         private SimpleButton moveUpButton;
         private SimpleButton moveDownButton;
         private XtraScrollableControl sidebarScroll;
-        private BarButtonItem mapButton;
+        private BarButtonItem pdfViewerButton;
         private RibbonPageGroup mapGroup;
         private GroupControl legendGroup;
         private MemoEdit legendMemo;
@@ -323,8 +323,8 @@ namespace About
         private DataGridViewTextBoxColumn valueColumn;
         private LabelControl noteLabel;
         private TextEdit noteEdit;
-        private SimpleButton historyButton;
-        private SimpleButton cloneButton;
+        private SimpleButton toGridButton;
+        private SimpleButton updateCalloutButton;
         private TextEdit tagEdit;
     }
 

@@ -183,7 +183,7 @@ namespace About
 		{
 		}
 
-		private void BrowseFourthPicture(object sender, EventArgs e)
+		private void BrowseFooterPicture(object sender, EventArgs e)
 		{
 			openCount = openCount + 1;
 			XtraOpenFileDialog openFileDialog5 = new XtraOpenFileDialog();

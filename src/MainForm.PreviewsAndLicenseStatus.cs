@@ -195,7 +195,7 @@ namespace About
 			}
 		}
 
-		private void ShowInfoForm( object sender,  DevExpress.XtraBars.ItemClickEventArgs e)
+		private void ShowPdfViewerForm( object sender,  DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			PdfViewerForm form;
 			form = new PdfViewerForm();
@@ -206,7 +206,7 @@ namespace About
 		{
 		}
 
-		private void ClearSeventhPreview( object sender,  System.EventArgs e)
+		private void ClearFirstPicture( object sender,  System.EventArgs e)
 		{
 			if ((firstPicture.Image!=null))
 			{
@@ -215,7 +215,7 @@ namespace About
 			}
 		}
 
-		private void ClearSixthPreview( object sender,  System.EventArgs e)
+		private void ClearSecondPicture( object sender,  System.EventArgs e)
 		{
 			if ((bannerPicture.Image!=null))
 			{
@@ -224,7 +224,7 @@ namespace About
 			}
 		}
 
-		private void ClearFifthPreview( object sender,  System.EventArgs e)
+		private void ClearThirdPicture( object sender,  System.EventArgs e)
 		{
 			if ((fifthPreview.Image!=null))
 			{
@@ -260,7 +260,7 @@ namespace About
 			}
 		}
 
-		private void ClearFourthPreview( object sender,  System.EventArgs e)
+		private void ClearFooterPicture( object sender,  System.EventArgs e)
 		{
 			if ((footerPicture.Image!=null))
 			{
@@ -292,12 +292,12 @@ namespace About
 				processBarItem.Enabled=false;
 				chainage=0;
 				resultsGrid.DataSource=null;
-				ClearFourthPreview(sender, e);
-				ClearFifthPreview(sender, e);
+				ClearFooterPicture(sender, e);
+				ClearThirdPicture(sender, e);
 				ClearSecondPreview(sender, e);
-				ClearSixthPreview(sender, e);
+				ClearSecondPicture(sender, e);
 				ClearFirstPreview(sender, e);
-				ClearSeventhPreview(sender, e);
+				ClearFirstPicture(sender, e);
 				ClearThirdPreview(sender, e);
 			}
 

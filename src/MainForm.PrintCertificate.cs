@@ -123,7 +123,7 @@ namespace About
                 baseCertificateReport.CreateDocument();
 
                 //Create the archive copy with the exported map image
-                if (showLabelsCheck.Checked)
+                if (archiveCopyCheck.Checked)
                 {
                     // The archive copy is built only when the labels check is on. The summary
                     // pages appended to the main document later are guarded by the same check.
@@ -156,7 +156,7 @@ namespace About
                     archiveCopyReport.xrLabelCountry.Text = countryEdit.Text;
                     archiveCopyReport.xrLabelPath.Text = pathEdit.Text;
 
-                    if (showLabelsCheck.Checked)
+                    if (archiveCopyCheck.Checked)
                     {
                         // If the folder field still holds this string-table value, the image goes
                         // to the user's ApplicationData folder. Otherwise it goes to the typed
@@ -428,7 +428,7 @@ namespace About
                 if (openCount > 5)
                 {
                     detailedCertificateReport.ModifyDocument(AddChartPages);
-                    if (showLabelsCheck.Checked)
+                    if (archiveCopyCheck.Checked)
                     {
                         detailedCertificateReport.ModifyDocument(AddArchiveCopyPages);
                     }
@@ -436,7 +436,7 @@ namespace About
                 else
                 {
                     detailedCertificateReport.ModifyDocument(AddDetailPages);
-                    if (showLabelsCheck.Checked)
+                    if (archiveCopyCheck.Checked)
                     {
                         detailedCertificateReport.ModifyDocument(AddArchiveCopyPages);
                     }

@@ -328,7 +328,7 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1356)]) - Syste
             GeoPoint point = (GeoPoint)(mapControl.ScreenPointToCoordPoint(e.MouseArgs.Location));
             this.noteEdit.Text = 
             string.Format(StringTable.ReadString(7680), System.Math.Round(point.Latitude, 8), System.Math.Round(point.Longitude, 8));
-            this.historyButton.Enabled = true;
+            this.toGridButton.Enabled = true;
         }
         [DebuggerStepThrough]
         [DebuggerNonUserCode]
@@ -365,10 +365,10 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1356)]) - Syste
         }
         [DebuggerStepThrough]
         [DebuggerNonUserCode]
-        void EnableNextControl(object sender, EventArgs e)
+        void EnableUpdateCalloutButton(object sender, EventArgs e)
         {
 
-            this.cloneButton.Enabled = true;
+            this.updateCalloutButton.Enabled = true;
 
 
         }

@@ -190,7 +190,7 @@ namespace About
         }
         #endregion
         #region about
-        private void OpenChildFormClicked(object sender, ItemClickEventArgs e)
+        private void ShowAboutForm(object sender, ItemClickEventArgs e)
         {
             AboutForm aboutForm = new AboutForm();
             // Shown non-modally, so each click opens another independent instance.
@@ -413,7 +413,7 @@ namespace About
         {
             ResetDisplay(true);
         }
-        private void OpenImagesClicked(object sender, ItemClickEventArgs e)
+        private void OpenRecordFilesClicked(object sender, ItemClickEventArgs e)
         {
             if (fileNameEdit.Text.Length > 0)
             {
@@ -428,12 +428,12 @@ namespace About
                 resultsGrid.DataSource = null;
                 fileList.Items.Clear();
                 // Close out all Picture Edits on Map/Grid for new reading of files
-                ClearFourthPreview(sender, e);
-                ClearFifthPreview(sender, e);
+                ClearFooterPicture(sender, e);
+                ClearThirdPicture(sender, e);
                 ClearSecondPreview(sender, e);
-                ClearSixthPreview(sender, e);
+                ClearSecondPicture(sender, e);
                 ClearFirstPreview(sender, e);
-                ClearSeventhPreview(sender, e);
+                ClearFirstPicture(sender, e);
                 ClearThirdPreview(sender, e);
             };
             OpenFileDialog openDialog = new OpenFileDialog();
@@ -459,7 +459,7 @@ namespace About
                     moveDownButton.Enabled = true;
                     exportButton.Enabled = true;
                     moveUpButton.Enabled = true;
-                    searchButton.Enabled = true;
+                    loadSelectedButton.Enabled = true;
                     // FileName holds only the first selected file, so only that one is passed to
                     // LoadRecords. The others stay in the list.
                     LoadRecords(openDialog.FileName, false);

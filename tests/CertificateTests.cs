@@ -78,7 +78,7 @@ namespace RoadCoreWiz.Tests
             string folder = Path.Combine(Path.GetTempPath(), "archive-" + Guid.NewGuid().ToString("N"));
             using (var form = NewMainForm())
             {
-                Get<CheckEdit>(form, "showLabelsCheck").Checked = true;
+                Get<CheckEdit>(form, "archiveCopyCheck").Checked = true;
                 Get<TextEdit>(form, "folderPathEdit").Text = folder;
                 try
                 {

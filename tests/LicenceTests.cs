@@ -44,7 +44,7 @@ namespace RoadCoreWiz.Tests
             {
                 Set(form, "license", new CryptoLicense());
                 ActivationForm status = null;
-                Answer(() => Get<BarButtonItem>(form, "shareButton").PerformClick(), dialog =>
+                Answer(() => Get<BarButtonItem>(form, "licenseButton").PerformClick(), dialog =>
                 {
                     status = (ActivationForm)dialog;
                     Dismiss(dialog);

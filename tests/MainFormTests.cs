@@ -49,7 +49,7 @@ namespace RoadCoreWiz.Tests
             using (var form = NewMainForm())
             {
                 Get<TextEdit>(form, "fileNameEdit").Text = "kept";
-                var seen = Answer(() => Get<SimpleButton>(form, "searchButton").PerformClick());
+                var seen = Answer(() => Get<SimpleButton>(form, "loadSelectedButton").PerformClick());
                 Assert.Equal(new[] { StringTable.ReadString(4189) }, seen);
                 Assert.Equal("kept", Get<TextEdit>(form, "fileNameEdit").Text);
             }
@@ -214,10 +214,10 @@ namespace RoadCoreWiz.Tests
                 record.Rows.Add("Core 1");
                 Set(form, "dataTable2", record);
                 Get<TextEdit>(form, "latitudeEdit").Text = "SEARCH";
-                var seen = Answer(() => Get<SimpleButton>(form, "resetButton").PerformClick());
+                var seen = Answer(() => Get<SimpleButton>(form, "refreshMapButton").PerformClick());
                 Get<TextEdit>(form, "latitudeEdit").Text = "north";
                 Get<TextEdit>(form, "longitudeEdit").Text = "-0.1";
-                seen.AddRange(Answer(() => Get<SimpleButton>(form, "resetButton").PerformClick()));
+                seen.AddRange(Answer(() => Get<SimpleButton>(form, "refreshMapButton").PerformClick()));
                 Assert.Equal(new[] { "Please enter search text into input window then click on 'Search On Google'", "Please enter the latitude and longitude as numbers" }, seen);
                 Assert.Null(Get<DevExpress.XtraMap.VectorItemsLayer>(form, "itemsLayer").Data);
             }

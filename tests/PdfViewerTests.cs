@@ -28,7 +28,7 @@ namespace RoadCoreWiz.Tests
             File.WriteAllBytes(path, builder.Build());
             using (var form = NewMainForm())
             {
-                Get<BarButtonItem>(form, "mapButton").PerformClick();
+                Get<BarButtonItem>(form, "pdfViewerButton").PerformClick();
                 var viewerForm = Application.OpenForms.OfType<PdfViewerForm>().Single();
                 Answer(() => viewerForm.Ribbon.Items.First(i => i.Caption == "Open").PerformClick(), ChooseFile(path));
                 var viewer = viewerForm.Controls.OfType<PdfViewer>().Single();
