@@ -70,8 +70,8 @@ namespace About
             AddField(fields, "Start date", this.startDateEdit = new DateEdit());
             AddField(fields, "Latitude", this.latitudeEdit = new TextEdit());
             AddField(fields, "Longitude", this.longitudeEdit = new TextEdit());
-            AddField(fields, "Easting", this.keywordEdit = new TextEdit());
-            AddField(fields, "Northing", this.minValueEdit = new TextEdit());
+            AddField(fields, "Easting", this.eastingEdit = new TextEdit());
+            AddField(fields, "Northing", this.northingEdit = new TextEdit());
             AddField(fields, "Format", this.formatCombo = new ComboBoxEdit());
             AddField(fields, "Unit", this.unitCombo = new ComboBoxEdit());
             AddField(fields, "Type", this.typeCombo = new ComboBoxEdit());

@@ -22,14 +22,14 @@ namespace About
         /// replaced.
         /// </summary>
         private XmlTextReader xmlReader;
-        private FileInfo logFile;
+        private FileInfo databaseFile;
         private FileInfo selectedFile;
         private bool isLoading;
         /// <summary>
         /// All three start at 0 until assigned. Any division by segmentNumber therefore needs it set to
         /// a positive value first, or it throws DivideByZeroException.
         /// </summary>
-        private int pageIndex;
+        private int spreadsheetRowCount;
         private int segmentNumber;
         private int totalPages;
         private DataTable pagesTable;
@@ -135,13 +135,13 @@ namespace About
         private XtraFolderBrowserDialog folderBrowserDialog;
         private DateEdit startDateEdit;
         private XtraScrollableControl scrollPanel;
-        private TextEdit keywordEdit;
+        private TextEdit eastingEdit;
         private LabelControl keywordLabel;
         private LabelControl dateLabel;
         private TextEdit codeEdit;
         private LabelControl codeLabel;
         private GroupControl filterGroup;
-        private TextEdit minValueEdit;
+        private TextEdit northingEdit;
         private LabelControl minValueLabel;
         private LabelControl categoryLabel;
         private ComboBoxEdit categoryCombo;

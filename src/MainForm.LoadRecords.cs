@@ -180,13 +180,13 @@ namespace About {
                     if (line.StartsWith(StringTable.ReadString(4655)))
                     {
                         string[] parts = line.Split(fieldSeparator);
-                        this.keywordEdit.Text = parts[1];
+                        this.eastingEdit.Text = parts[1];
                         this.dataTable2.Rows[this.totalPages - 1][StringTable.ReadString(827)] = parts[1];
                     }
                     if (line.StartsWith(StringTable.ReadString(4674)))
                     {
                         string[] parts = line.Split(fieldSeparator);
-                        this.minValueEdit.Text = parts[1];
+                        this.northingEdit.Text = parts[1];
                         this.dataTable2.Rows[this.totalPages - 1][StringTable.ReadString(844)] = parts[1];
                     }
                     if (line.StartsWith(StringTable.ReadString(4695)))

@@ -31,15 +31,15 @@ namespace About
 
 				pathList.Add(1);
 
-				TooltipTemplate CoordinateArray = new TooltipTemplate();
+				TooltipTemplate template = new TooltipTemplate();
 				// This needs at least one row in dataTable2, because row 0 is read without a count
 				// check.
-				CoordinateArray.HeaderText = "Property: " + dataTable2.Rows[0]["PropertyName"]?.ToString();
-				CoordinateArray.BodyText = latitudeEdit.Text;
-				CoordinateArray.FooterText = longitudeEdit.Text;
+				template.HeaderText = "Property: " + dataTable2.Rows[0]["PropertyName"]?.ToString();
+				template.BodyText = latitudeEdit.Text;
+				template.FooterText = longitudeEdit.Text;
 
 				MapItemStorage storage = new MapItemStorage();
-				MapItem[] mapDataArray = BuildTemplateItems(ref CoordinateArray);
+				MapItem[] mapDataArray = BuildTemplateItems(ref template);
 				storage.Items.AddRange(mapDataArray);
 				itemsLayer.Data = storage;
 
@@ -220,12 +220,12 @@ namespace About
 			// data error keeps its default handling.
 			if (e.Exception.Message == "DataGridViewComboBoxCell value is not valid.")
 			{
-				object MyTempValue = resultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+				object cellValue = resultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
 				// The cell's value is added to its column's items so the cell can display it. The
 				// error is then suppressed, but only when the value was missing.
-				if (!((DataGridViewComboBoxColumn)resultsGrid.Columns[e.ColumnIndex]).Items.Contains(MyTempValue))
+				if (!((DataGridViewComboBoxColumn)resultsGrid.Columns[e.ColumnIndex]).Items.Contains(cellValue))
 				{
-					((DataGridViewComboBoxColumn)resultsGrid.Columns[e.ColumnIndex]).Items.Add(MyTempValue);
+					((DataGridViewComboBoxColumn)resultsGrid.Columns[e.ColumnIndex]).Items.Add(cellValue);
 					e.ThrowException = false;
 				}
 			}

@@ -106,10 +106,10 @@ namespace About
 
                 baseCertificateReport.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
 
-                // The range label joins the keyword and the minimum value with a separator from
-                // the string table. With keyword "A", separator S and minimum "10", the label
+                // The grid-reference label joins the easting and the northing with a separator
+                // from the string table. With easting "A", separator S and northing "10", the label
                 // reads "A" + S + "10".
-                baseCertificateReport.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
+                baseCertificateReport.xrLabelEastingNorthing.Text = eastingEdit.Text + StringTable.ReadString(3832) + northingEdit.Text;
 
                 // The picture editor's Text, not its Image, decides whether the footer is
                 // replaced. An empty Text keeps the report's own footer image.
@@ -125,7 +125,7 @@ namespace About
                 //Create the archive copy with the exported map image
                 if (archiveCopyCheck.Checked)
                 {
-                    // The archive copy is built only when the labels check is on. The summary
+                    // The archive copy is built only when the archive-copy check is on. Its
                     // pages appended to the main document later are guarded by the same check.
                     archiveCopyReport = new ArchiveCopyReport();
                     if (Properties.Settings.Default.CompanyLogo != "")
@@ -165,14 +165,14 @@ namespace About
                         {
                             // The file name includes the current time, so runs at different times
                             // write different files instead of replacing one.
-                            titleText = StringTable.ReadString(3860) + DateTime.Now.ToString(StringTable.ReadString(3877)) + StringTable.ReadString(3898);
-                            exportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), titleText);
+                            mapImageFileName = StringTable.ReadString(3860) + DateTime.Now.ToString(StringTable.ReadString(3877)) + StringTable.ReadString(3898);
+                            exportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), mapImageFileName);
                             ExportMapToImage(mapControl, exportPath);
                         }
                         else
                         {
-                            titleText = StringTable.ReadString(3860) + DateTime.Now.ToString(StringTable.ReadString(3877)) + StringTable.ReadString(3898);
-                            exportPath = folderPathEdit.Text + StringTable.ReadString(3907) + titleText;
+                            mapImageFileName = StringTable.ReadString(3860) + DateTime.Now.ToString(StringTable.ReadString(3877)) + StringTable.ReadString(3898);
+                            exportPath = folderPathEdit.Text + StringTable.ReadString(3907) + mapImageFileName;
                             ExportMapToImage(mapControl, exportPath);
                         }
                         // This reads back the file ExportMapToImage has just written to
@@ -354,7 +354,7 @@ namespace About
                 detailedCertificateReport.xrLabelType.Text = typeCombo.SelectedItem.ToString();
                 detailedCertificateReport.xrLabelCategory.Text = categoryCombo.SelectedItem.ToString();
                 detailedCertificateReport.xrLabelCode.Text = codeEdit.Text;
-                detailedCertificateReport.xrLabelKeywordRange.Text = keywordEdit.Text + StringTable.ReadString(3832) + minValueEdit.Text;
+                detailedCertificateReport.xrLabelEastingNorthing.Text = eastingEdit.Text + StringTable.ReadString(3832) + northingEdit.Text;
                 detailedCertificateReport.xrLabelSource.Text = sourceEdit.Text;
                 detailedCertificateReport.xrLabelOwner.Text = ownerEdit.Text;
                 detailedCertificateReport.xrLabelLanguage.Text = languageCombo.SelectedItem.ToString();

@@ -359,8 +359,8 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1356)]) - Syste
                 GeoUK.Coordinates.EastingNorthing o1 = GeoUK.Convert.ToEastingNorthing(new GeoUK.Ellipsoids.Airy1830(), new GeoUK.Projections.BritishNationalGrid(), GeoUK.Transform.Etrs89ToOsgb36(GeoUK.Convert.ToCartesian(new GeoUK.Ellipsoids.Wgs84(), ll1)));
 
                 // Easting and northing are shown to 0.1 m.
-                this.keywordEdit.Text = System.Math.Round(o1.Easting, 1).ToString();
-                this.minValueEdit.Text = System.Math.Round(o1.Northing, 1).ToString();
+                this.eastingEdit.Text = System.Math.Round(o1.Easting, 1).ToString();
+                this.northingEdit.Text = System.Math.Round(o1.Northing, 1).ToString();
             }
         }
         [DebuggerStepThrough]

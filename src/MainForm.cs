@@ -32,7 +32,7 @@ namespace About
         private BindingSource tableBindingSource = new BindingSource();
         private Bitmap coreBitmap = new Bitmap(RoadCoreWiz.Properties.Resources.Core);
         private Hashtable cacheTable = new Hashtable();
-        private string titleText = StringTable.ReadString(23660);
+        private string mapImageFileName = StringTable.ReadString(23660);
 
         public MainForm()
         {
@@ -485,15 +485,15 @@ namespace About
             {
                 try
                 {
-                    logFile = new FileInfo(openDialog.FileName);
+                    databaseFile = new FileInfo(openDialog.FileName);
                     // Create DirectoryInfo for overlapping project later on
-                    DirectoryInfo directory = logFile.Directory;
-                    folderPathEdit.Text = logFile.DirectoryName;
-                    fileNameEdit.Text = (logFile.Name);
+                    DirectoryInfo directory = databaseFile.Directory;
+                    folderPathEdit.Text = databaseFile.DirectoryName;
+                    fileNameEdit.Text = (databaseFile.Name);
                     // get the provider code for the file type to open; the connection is closed
                     // however the read ends.
                     using (OleDbConnection connection
-                        = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + logFile.FullName))
+                        = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + databaseFile.FullName))
                     {
                         // prepare new command to execture using select stat and the connection defined above.
                         OleDbDataAdapter adapter
@@ -505,9 +505,9 @@ namespace About
                         int rowsRead = adapter.Fill(dataTable);
                         if (dataTable.Rows.Count > 0)
                         {
-                            // pageIndex takes this file's row count. With no rows it keeps its
+                            // spreadsheetRowCount takes this file's row count. With no rows it keeps its
                             // previous value.
-                            pageIndex = dataTable.Rows.Count;
+                            spreadsheetRowCount = dataTable.Rows.Count;
                         };
                         connection.Close();
                     }

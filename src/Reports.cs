@@ -34,7 +34,7 @@ namespace About
         public XRLabel xrLabelComment = new XRLabel();
         public XRLabel xrLabelUnit = new XRLabel();
         public XRLabel xrLabelCategory = new XRLabel();
-        public XRLabel xrLabelKeywordRange = new XRLabel();
+        public XRLabel xrLabelEastingNorthing = new XRLabel();
         public XRPictureBox xrPictureBoxFooter = new XRPictureBox();
 
         public BaseCertificateReport(DataTable segments)
@@ -82,7 +82,7 @@ namespace About
         public XRLabel xrLabelType = new XRLabel();
         public XRLabel xrLabelCategory = new XRLabel();
         public XRLabel xrLabelCode = new XRLabel();
-        public XRLabel xrLabelKeywordRange = new XRLabel();
+        public XRLabel xrLabelEastingNorthing = new XRLabel();
         public XRLabel xrLabelSource = new XRLabel();
         public XRLabel xrLabelOwner = new XRLabel();
         public XRLabel xrLabelLanguage = new XRLabel();

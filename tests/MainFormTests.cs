@@ -233,8 +233,8 @@ namespace RoadCoreWiz.Tests
                 Call(form, "ConvertCoordinates", form, EventArgs.Empty);
                 Assert.Equal("51.5", Get<TextEdit>(form, "latitudeEdit").Text);
                 Assert.Equal("-0.1", Get<TextEdit>(form, "longitudeEdit").Text);
-                Assert.Equal("531979.3", Get<TextEdit>(form, "keywordEdit").Text);
-                Assert.Equal("179606.9", Get<TextEdit>(form, "minValueEdit").Text);
+                Assert.Equal("531979.3", Get<TextEdit>(form, "eastingEdit").Text);
+                Assert.Equal("179606.9", Get<TextEdit>(form, "northingEdit").Text);
             }
         }
 
