@@ -17,7 +17,6 @@ namespace About {
         {
             StreamReader reader;
             FileInfo fileInfo;
-            DateTime creationTime;
                             
             if (fromResource)
             {
@@ -37,8 +36,7 @@ namespace About {
                 reader = new StreamReader(path);
                 fileInfo = new FileInfo(path);
                 this.Text = StringTable.ReadString(4433) + fileInfo.Name;
-                this.startDateEdit.DateTime = System.Convert.ToDateTime((creationTime = fileInfo.CreationTime).ToString(StringTable.ReadString(4462)));
-                DirectoryInfo directory = fileInfo.Directory;
+                this.startDateEdit.DateTime = System.Convert.ToDateTime(fileInfo.CreationTime.ToString(StringTable.ReadString(4462)));
                 this.folderPathEdit.Text = fileInfo.DirectoryName;
                 this.fileNameEdit.Text = fileInfo.Name;
                 // add tool tip.
@@ -351,7 +349,7 @@ namespace About {
                             // This is the 1-based id of the segment row. It is also offered as a
                             // choice in segmentCombo.
                             this.segmentNumber = this.pagesTable.Rows.Count + 1;
-                            int itemIndex = this.segmentCombo.Properties.Items.Add(this.segmentNumber);
+                            this.segmentCombo.Properties.Items.Add(this.segmentNumber);
                             DataRow newRow;
                             
                             // Add new object/row to roadsdata                                            

@@ -18,7 +18,7 @@ namespace About
 			// is left unchanged and only a prompt is shown.
 			if (latitudeEdit.Text == "SEARCH")
 			{
-				DialogResult helpResult = MessageBox.Show(this, "Please enter search text into input window then click on 'Search On Google'", "Error while setting location", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(this, "Please enter search text into input window then click on 'Search On Google'", "Error while setting location", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			// Coordinates that are not numbers leave the map unchanged too.
 			else if (!double.TryParse(latitudeEdit.Text, out _) || !double.TryParse(longitudeEdit.Text, out _))
@@ -239,7 +239,7 @@ namespace About
 		{
 			DetailsForm currentform = new DetailsForm();
 			// The dialog is modal, so this call blocks until the details form closes.
-			DialogResult dialogResult = currentform.ShowDialog();
+			currentform.ShowDialog();
 			currentform.Dispose();
 		}
 	}

@@ -29,7 +29,7 @@ namespace About
                     // rejected, and the end and length are blanked so the user must re-enter them.
                     if (difference < 0)
                     {
-                        DialogResult result = MessageBox.Show(StringTable.ReadString(6465), StringTable.ReadString(5569), MessageBoxButtons.OK
+                        MessageBox.Show(StringTable.ReadString(6465), StringTable.ReadString(5569), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                         this.endEdit.Text = "";
                         this.lengthEdit.Text = "";
@@ -78,7 +78,7 @@ namespace About
 
             if (this.endEdit.Text == "")
             {
-                DialogResult result = MessageBox.Show(StringTable.ReadString(6552), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(6552), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.endEdit.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -94,7 +94,7 @@ namespace About
             // chainage continuous.
             if (startValue != lastEnd)
             {
-                DialogResult result = MessageBox.Show(StringTable.ReadString(6682), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(6682), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.startEdit.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -104,7 +104,7 @@ namespace About
             // A zero-length section (start equal to end) is refused.
             if (startValue == System.Convert.ToInt16(this.endEdit.Text))
             {
-                DialogResult result = MessageBox.Show(StringTable.ReadString(6886), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(6886), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.endEdit.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -114,7 +114,7 @@ namespace About
             {
 
 
-                DialogResult result = MessageBox.Show(StringTable.ReadString(7074), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(7074), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.filterCombo.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -124,7 +124,7 @@ namespace About
 
             if (this.scaleCombo.Text == "")
             {
-                DialogResult result = MessageBox.Show(StringTable.ReadString(7204), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(7204), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.scaleCombo.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -133,7 +133,7 @@ namespace About
 
             if (this.boundsCombo.Text == "")
             {
-                DialogResult result = MessageBox.Show(StringTable.ReadString(7329), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(7329), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.boundsCombo.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -149,7 +149,7 @@ namespace About
 
             if (this.regionCombo.Text == "")
             {
-                DialogResult result = MessageBox.Show(StringTable.ReadString(7567), StringTable.ReadString(6655), MessageBoxButtons.OK
+                MessageBox.Show(StringTable.ReadString(7567), StringTable.ReadString(6655), MessageBoxButtons.OK
                     , MessageBoxIcon.Warning);
                 this.regionCombo.BackColor = System.Drawing.Color.Yellow;
                 return;
@@ -386,7 +386,7 @@ System.Convert.ToInt16(pagesTable.Rows[i][StringTable.ReadString(1356)]) - Syste
             foreach (MapItem item in itemsLayer.Data.SourceItems)
             {
                 // Items are matched by runtime type name, not by type.
-                if (item.GetType().Name.ToString() == StringTable.ReadString(7697))
+                if (item.GetType().Name == StringTable.ReadString(7697))
                 {
 
 

@@ -448,7 +448,7 @@ namespace About
                 {
                     foreach (String fileName in openDialog.FileNames)
                     {
-                        ListViewItem item = fileList.Items.Add(fileName);
+                        fileList.Items.Add(fileName);
                     }
                     fileList.GridLines = true;
                     // Safe to index 0 because an OK result always carries at least one selected
@@ -474,8 +474,6 @@ namespace About
         }
         private void OpenDatabaseClicked(object sender, ItemClickEventArgs e)
         {
-            int fileNameLength = fileNameEdit.Text.Length;
-
             XtraOpenFileDialog openDialog = new XtraOpenFileDialog();
             // Match shap, csv and xlsx file.
             openDialog.Filter = "theFileType|*.csv;*.shp;*.xlsx;*.accdb;*.mdb;*.xls";
@@ -486,8 +484,6 @@ namespace About
                 try
                 {
                     databaseFile = new FileInfo(openDialog.FileName);
-                    // Create DirectoryInfo for overlapping project later on
-                    DirectoryInfo directory = databaseFile.Directory;
                     folderPathEdit.Text = databaseFile.DirectoryName;
                     fileNameEdit.Text = (databaseFile.Name);
                     // get the provider code for the file type to open; the connection is closed
@@ -502,7 +498,7 @@ namespace About
                         connection.Open();
                         // fill in data, in place of the rows of a file read before
                         dataTable.Clear();
-                        int rowsRead = adapter.Fill(dataTable);
+                        adapter.Fill(dataTable);
                         if (dataTable.Rows.Count > 0)
                         {
                             // spreadsheetRowCount takes this file's row count. With no rows it keeps its
